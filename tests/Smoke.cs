@@ -1,0 +1,1 @@
+using Xunit; public class Smoke { [Fact] public void Runs() { Assert.NotNull(new Charting.Chart()); } }
