@@ -1,0 +1,4 @@
+using Xunit;
+
+[CollectionDefinition("Welsabex", DisableParallelization = true)]
+public class WelsabexCollection { }
