@@ -6,6 +6,8 @@ cd "$(dirname "$0")"
 missing=()
 command -v mono >/dev/null || missing+=(mono-complete)
 command -v xvfb-run >/dev/null || missing+=(xvfb xauth)
+command -v chmcmd >/dev/null || missing+=(fp-utils)
+command -v xchm >/dev/null || missing+=(xchm)
 if [ ${#missing[@]} -gt 0 ]; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${missing[@]}" >/dev/null
