@@ -103,6 +103,22 @@ namespace Solar
 	[ComImport]
 	public class SolarcontrolClass : _Solarcontrol, Solarcontrol, __Solarcontrol_Event
 	{
+		[DispId(1610809344)]
+		public virtual extern string ApplicationName
+		{
+			[MethodImpl(MethodImplOptions.InternalCall), DispId(1610809344)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
+		[DispId(1610809345)]
+		public virtual extern string ApplicationKey
+		{
+			[MethodImpl(MethodImplOptions.InternalCall), DispId(1610809345)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
 		/// <summary>
 		/// The DispIds here must match those on _Solarcontrol one for one, or late-bound calls
 		/// reach the wrong method.
@@ -140,6 +156,10 @@ namespace Solar
 		[return: MarshalAs(UnmanagedType.BStr)]
 		[DispId(1610809366), MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern string GetUnlockCode([In][MarshalAs(UnmanagedType.BStr)] string AppSerial, [In] REGISTERATIONTYPE RegisterType, [In][MarshalAs(UnmanagedType.BStr)][Optional] string AppName, [In][MarshalAs(UnmanagedType.BStr)][Optional] string ApplicationKey);
+
+		public virtual extern event __Solarcontrol_ComputerHasBeenBackDatedEventHandler ComputerHasBeenBackDated;
+
+		public virtual extern event __Solarcontrol_FirstTimeUseEventHandler FirstTimeUse;
 	}
 
 	/// <summary>
@@ -157,6 +177,22 @@ namespace Solar
 	[ComImport]
 	public interface _Solarcontrol
 	{
+		[DispId(1610809344)]
+		string ApplicationName
+		{
+			[MethodImpl(MethodImplOptions.InternalCall), DispId(1610809344)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
+		[DispId(1610809345)]
+		string ApplicationKey
+		{
+			[MethodImpl(MethodImplOptions.InternalCall), DispId(1610809345)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(1610809359)]
 		void ResetTrial();
 

@@ -322,7 +322,7 @@ namespace Welsabex
 				}
 				if (frmRegistration.key == string.Empty)
 				{
-					frmRegistration.key = globals.oSolar.GetUnlockCode(globals.ProductSerial, Solar.REGISTERATIONTYPE.PERMANENT, globals.oSolar.ApplicationName, globals.oSolar.ApplicationKey);
+					frmRegistration.key = globals.oSolar.GetUnlockCode(globals.ProductSerial, Solar.REGISTERATIONTYPE.Personal, globals.oSolar.ApplicationName, globals.oSolar.ApplicationKey);
 				}
 				// The entered key must match the computed code exactly, including case.
 				if (this.txtKey.Text.Equals(frmRegistration.key))
