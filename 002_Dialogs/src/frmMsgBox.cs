@@ -265,9 +265,11 @@ namespace Dialogs
 
 			//add buttons to form
 			this.SuspendLayout();
-			// Buttons are shared instances from MsgBox and are added in list order, which is also
+			// Buttons are fresh instances from MsgBox and are added in list order, which is also
 			// their left-to-right order.
 			this.Controls.AddRange(this.buttons.ToArray()) ;
+			foreach (Button btn in this.buttons)
+				btn.Click += new EventHandler(this.Button_Click) ;
 			this.ResumeLayout(false);
 
 			if (!this.AllowCancel)
