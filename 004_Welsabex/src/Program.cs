@@ -652,3 +652,67 @@ namespace Welsabex
         #endregion
     }
 }
+
+namespace Welsabex
+{
+    static class Program
+    {
+        /// <summary>
+        /// Начало на програмата: зарежда настройките, данните и регистрацията, иска номера на
+        /// служителя и отваря главния прозорец.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Init();
+            if (LogIn())
+            {
+                Application.Run(new frmMain());
+            }
+        }
+
+        internal static void Init()
+        {
+            globals.settings = Settings.Load(globals.SettingsFile);
+            globals.data = DataBase.Load();
+            globals.book = ReceiptBook.Load(System.IO.Path.Combine(DataBase.Folder, "Recipes.xml"));
+            globals.oSolar = (Solar.Solarcontrol)Microsoft.VisualBasic.Interaction.CreateObject("Solar.Solarcontrol", "");
+            globals.ProductSerial = globals.oSolar.GenerateSerial(globals.oSolar.ApplicationName, globals.oSolar.ApplicationKey);
+            // Пробният период и удължението му не са закупени типове.
+            switch (globals.oSolar.CheckAppRegistration())
+            {
+                case Solar.REGISTERATIONTYPE.Personal:
+                case Solar.REGISTERATIONTYPE.Professional:
+                case Solar.REGISTERATIONTYPE.Enterprise:
+                    globals.RegType = RegistrationType.Registered;
+                    break;
+                default:
+                    globals.RegType = RegistrationType.Trial;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Иска номера на служителя, докато не бъде въведен познат номер. Без отговор - false.
+        /// </summary>
+        internal static bool LogIn()
+        {
+            while (true)
+            {
+                object number = InputBox.Show(typeof(int), "Служител №");
+                if (number == null)
+                {
+                    return false;
+                }
+                DataRow user = globals.data.Tables["Служители"].Rows.Find(number);
+                if (user != null)
+                {
+                    globals.user = (СлужителиRow)user;
+                    return true;
+                }
+                MsgBox.Show("Няма служител с номер " + number.ToString() + ".", "Непознат служител", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+    }
+}

@@ -326,7 +326,7 @@ namespace Welsabex
 			{
 				DataBase.SaveDataSet(globals.data);
 			}
-			else if (globals.settings.saveType == SaveType.SaveAtExit)
+			else if (globals.settings.saveType == SaveType.PromtToSave)
 			{
 				DialogResult dr = Dialogs.MsgBox.Show("Желаете ли да запишете промените във файла ?", "Въпрос", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 				if (dr == DialogResult.Yes)
@@ -579,7 +579,8 @@ namespace Welsabex
 			alternatingStyle.BackColor = Color.AliceBlue;
 			this.dgData.AlternatingRowsDefaultCellStyle = alternatingStyle;
 			this.dgData.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			this.dgData.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+			// Mono's grid fails on DisplayedCells when it binds columns beside the new-row placeholder.
+			this.dgData.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
 			this.dgData.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
 			columnHeaderStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 			columnHeaderStyle.BackColor = Color.Gainsboro;

@@ -13,6 +13,33 @@ public partial class welsabexDataSet : global::System.Data.DataSet {
     ///Represents the strongly named DataTable class.
     ///</summary>
 		public partial class КартиDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
+        
+        private global::System.Data.DataColumn _columnПор__;
+        
+        private global::System.Data.DataColumn columnСвободна;
+        
+        private КартиRowChangeEventHandler bh;
+        
+        private КартиRowChangeEventHandler bi;
+        
+        private КартиRowChangeEventHandler bj;
+        
+        private КартиRowChangeEventHandler bk;
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public КартиDataTable() {
+            this.TableName = "Карти";
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn _Пор__Column {
+            get {
+                return this._columnПор__;
+            }
+        }
 
         public event КартиRowChangeEventHandler КартиRowChanging {
             add {
@@ -274,6 +301,9 @@ public partial class welsabexDataSet : global::System.Data.DataSet {
             return type;
         }
     }
+    // The row classes and the other tables follow at namespace level; the rest of the data set
+    // is at the end of the file.
+}
     
     /// <summary>
     ///Represents strongly named DataRow class.
@@ -951,5 +981,759 @@ public partial class welsabexDataSet : global::System.Data.DataSet {
             }
         }
     }
+    
+    /// <summary>
+    ///Represents strongly named DataRow class.
+    ///</summary>
+    public class КартиRow : global::System.Data.DataRow {
+        
+        private welsabexDataSet.КартиDataTable tableКарти;
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        internal КартиRow(global::System.Data.DataRowBuilder rb) : 
+                base(rb) {
+            this.tableКарти = ((welsabexDataSet.КартиDataTable)(this.Table));
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public int _Пор__ {
+            get {
+                return ((int)(this[this.tableКарти._Пор__Column]));
+            }
+            set {
+                this[this.tableКарти._Пор__Column] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public bool Свободна {
+            get {
+                return ((bool)(this[this.tableКарти.СвободнаColumn]));
+            }
+        }
+    }
+    
+    /// <summary>
+    ///Represents strongly named DataRow class.
+    ///</summary>
+    public class АбонаментиRow : global::System.Data.DataRow {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        internal АбонаментиRow(global::System.Data.DataRowBuilder rb) : 
+                base(rb) {
+        }
+    }
+    
+    /// <summary>
+    ///Represents strongly named DataRow class.
+    ///</summary>
+    public class ПродуктиRow : global::System.Data.DataRow {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        internal ПродуктиRow(global::System.Data.DataRowBuilder rb) : 
+                base(rb) {
+        }
+    }
+    
+    /// <summary>
+    ///Represents strongly named DataRow class.
+    ///</summary>
+    public class СлужителиRow : global::System.Data.DataRow {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        internal СлужителиRow(global::System.Data.DataRowBuilder rb) : 
+                base(rb) {
+        }
+    }
+    
+    /// <summary>
+    ///Represents strongly named DataRow class.
+    ///</summary>
+    public class ГалерияRow : global::System.Data.DataRow {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        internal ГалерияRow(global::System.Data.DataRowBuilder rb) : 
+                base(rb) {
+        }
+    }
+    
+    /// <summary>
+    ///Represents the strongly named DataTable class.
+    ///</summary>
+    public class АбонаментDataTable : global::System.Data.DataTable {
+        
+        private global::System.Data.DataColumn columnНазвание;
+        
+        private global::System.Data.DataColumn columnЦена;
+        
+        private global::System.Data.DataColumn _columnПрод__дни_;
+        
+        private global::System.Data.DataColumn columnПосещения;
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public АбонаментDataTable() {
+            this.TableName = "Абонамент";
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn НазваниеColumn {
+            get {
+                return this.columnНазвание;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn ЦенаColumn {
+            get {
+                return this.columnЦена;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn _Прод__дни_Column {
+            get {
+                return this._columnПрод__дни_;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn ПосещенияColumn {
+            get {
+                return this.columnПосещения;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void InitClass() {
+            this.columnНазвание = new global::System.Data.DataColumn("Название", typeof(string), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnНазвание);
+            this.columnЦена = new global::System.Data.DataColumn("Цена", typeof(decimal), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnЦена);
+            this._columnПрод__дни_ = new global::System.Data.DataColumn("Прод (дни)", typeof(int), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this._columnПрод__дни_);
+            this.columnПосещения = new global::System.Data.DataColumn("Посещения", typeof(int), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnПосещения);
+            this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnНазвание}, true));
+            this.columnНазвание.AllowDBNull = false;
+            this.columnНазвание.Unique = true;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+            return new АбонаментRow(builder);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Type GetRowType() {
+            return typeof(АбонаментRow);
+        }
+    }
+    
+    /// <summary>
+    ///Represents the strongly named DataTable class.
+    ///</summary>
+    public class АбонаментиDataTable : global::System.Data.DataTable {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public АбонаментиDataTable() {
+            this.TableName = "Абонаменти";
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void InitClass() {
+            welsabexDataSet.AddAutoKey(this, "Пор №");
+            base.Columns.Add("Абонамент", typeof(string));
+            base.Columns.Add("Клиент №", typeof(int));
+            base.Columns.Add("Закупен на", typeof(global::System.DateTime));
+            base.Columns.Add("Изтича на", typeof(global::System.DateTime));
+            base.Columns.Add("Ост посещения", typeof(int));
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+            return new АбонаментиRow(builder);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Type GetRowType() {
+            return typeof(АбонаментиRow);
+        }
+    }
+    
+    /// <summary>
+    ///Represents the strongly named DataTable class.
+    ///</summary>
+    public class ДоставкиDataTable : global::System.Data.DataTable {
+        
+        private global::System.Data.DataColumn _columnПор__;
+        
+        private global::System.Data.DataColumn columnПродукт;
+        
+        private global::System.Data.DataColumn columnКол;
+        
+        private global::System.Data.DataColumn columnЦена;
+        
+        private global::System.Data.DataColumn columnДата;
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public ДоставкиDataTable() {
+            this.TableName = "Доставки";
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn _Пор__Column {
+            get {
+                return this._columnПор__;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn ПродуктColumn {
+            get {
+                return this.columnПродукт;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn КолColumn {
+            get {
+                return this.columnКол;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn ЦенаColumn {
+            get {
+                return this.columnЦена;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn ДатаColumn {
+            get {
+                return this.columnДата;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void InitClass() {
+            this._columnПор__ = welsabexDataSet.AddAutoKey(this, "Пор №");
+            this.columnПродукт = new global::System.Data.DataColumn("Продукт", typeof(string), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnПродукт);
+            this.columnКол = new global::System.Data.DataColumn("Кол", typeof(float), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnКол);
+            this.columnЦена = new global::System.Data.DataColumn("Цена", typeof(decimal), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnЦена);
+            this.columnДата = new global::System.Data.DataColumn("Дата", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnДата);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+            return new ДоставкиRow(builder);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Type GetRowType() {
+            return typeof(ДоставкиRow);
+        }
+    }
+    
+    /// <summary>
+    ///Represents the strongly named DataTable class.
+    ///</summary>
+    public class КлиентиDataTable : global::System.Data.DataTable {
+        
+        private global::System.Data.DataColumn _columnКлиент__;
+        
+        private global::System.Data.DataColumn _columnСнимка__;
+        
+        private global::System.Data.DataColumn columnИме;
+        
+        private global::System.Data.DataColumn columnФамилия;
+        
+        private global::System.Data.DataColumn columnРожд_дата;
+        
+        private global::System.Data.DataColumn columnАдрес;
+        
+        private global::System.Data.DataColumn columnТелефон;
+        
+        private global::System.Data.DataColumn _columnE_mail;
+        
+        private global::System.Data.DataColumn columnДобавен_на;
+        
+        private global::System.Data.DataColumn columnДобавен_от;
+        
+        private global::System.Data.DataColumn columnПосл_посещение_от;
+        
+        private global::System.Data.DataColumn columnПосл_посещение_до;
+        
+        private global::System.Data.DataColumn columnЗабележка;
+        
+        private global::System.Data.DataColumn _columnКарта__;
+        
+        private global::System.Data.DataColumn _columnСлужител__;
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public КлиентиDataTable() {
+            this.TableName = "Клиенти";
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn _Клиент__Column {
+            get {
+                return this._columnКлиент__;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn _Снимка__Column {
+            get {
+                return this._columnСнимка__;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn ИмеColumn {
+            get {
+                return this.columnИме;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn ФамилияColumn {
+            get {
+                return this.columnФамилия;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn Рожд_датаColumn {
+            get {
+                return this.columnРожд_дата;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn АдресColumn {
+            get {
+                return this.columnАдрес;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn ТелефонColumn {
+            get {
+                return this.columnТелефон;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn _E_mailColumn {
+            get {
+                return this._columnE_mail;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn Добавен_наColumn {
+            get {
+                return this.columnДобавен_на;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn Добавен_отColumn {
+            get {
+                return this.columnДобавен_от;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn Посл_посещение_отColumn {
+            get {
+                return this.columnПосл_посещение_от;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn Посл_посещение_доColumn {
+            get {
+                return this.columnПосл_посещение_до;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn ЗабележкаColumn {
+            get {
+                return this.columnЗабележка;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn _Карта__Column {
+            get {
+                return this._columnКарта__;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn _Служител__Column {
+            get {
+                return this._columnСлужител__;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void InitClass() {
+            this._columnКлиент__ = welsabexDataSet.AddAutoKey(this, "Клиент №");
+            this._columnСнимка__ = new global::System.Data.DataColumn("Снимка №", typeof(int), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this._columnСнимка__);
+            this.columnИме = new global::System.Data.DataColumn("Име", typeof(string), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnИме);
+            this.columnФамилия = new global::System.Data.DataColumn("Фамилия", typeof(string), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnФамилия);
+            this.columnРожд_дата = new global::System.Data.DataColumn("Рожд дата", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnРожд_дата);
+            this.columnАдрес = new global::System.Data.DataColumn("Адрес", typeof(string), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnАдрес);
+            this.columnТелефон = new global::System.Data.DataColumn("Телефон", typeof(string), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnТелефон);
+            this._columnE_mail = new global::System.Data.DataColumn("E-mail", typeof(string), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this._columnE_mail);
+            this.columnДобавен_на = new global::System.Data.DataColumn("Добавен на", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnДобавен_на);
+            this.columnДобавен_от = new global::System.Data.DataColumn("Добавен от", typeof(string), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnДобавен_от);
+            this.columnПосл_посещение_от = new global::System.Data.DataColumn("Посл посещение от", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnПосл_посещение_от);
+            this.columnПосл_посещение_до = new global::System.Data.DataColumn("Посл посещение до", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnПосл_посещение_до);
+            this.columnЗабележка = new global::System.Data.DataColumn("Забележка", typeof(string), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnЗабележка);
+            this._columnКарта__ = new global::System.Data.DataColumn("Карта №", typeof(int), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this._columnКарта__);
+            this._columnСлужител__ = new global::System.Data.DataColumn("Служител №", typeof(int), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this._columnСлужител__);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+            return new КлиентиRow(builder);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Type GetRowType() {
+            return typeof(КлиентиRow);
+        }
+    }
+    
+    /// <summary>
+    ///Represents the strongly named DataTable class.
+    ///</summary>
+    public class ПродажбиDataTable : global::System.Data.DataTable {
+        
+        private global::System.Data.DataColumn _columnПор__;
+        
+        private global::System.Data.DataColumn _columnПродукт_Услуга;
+        
+        private global::System.Data.DataColumn columnКол;
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public ПродажбиDataTable() {
+            this.TableName = "Продажби";
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn _Пор__Column {
+            get {
+                return this._columnПор__;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn _Продукт_УслугаColumn {
+            get {
+                return this._columnПродукт_Услуга;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Data.DataColumn КолColumn {
+            get {
+                return this.columnКол;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void InitClass() {
+            this._columnПор__ = welsabexDataSet.AddAutoKey(this, "Пор №");
+            this._columnПродукт_Услуга = new global::System.Data.DataColumn("Продукт/Услуга", typeof(string), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this._columnПродукт_Услуга);
+            this.columnКол = new global::System.Data.DataColumn("Кол", typeof(float), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columnКол);
+            base.Columns.Add("Цена", typeof(decimal));
+            base.Columns.Add("Дата", typeof(global::System.DateTime));
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+            return new ПродажбиRow(builder);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Type GetRowType() {
+            return typeof(ПродажбиRow);
+        }
+    }
+    
+    /// <summary>
+    ///Represents the strongly named DataTable class.
+    ///</summary>
+    public class ПродуктиDataTable : global::System.Data.DataTable {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public ПродуктиDataTable() {
+            this.TableName = "Продукти";
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void InitClass() {
+            this.PrimaryKey = new global::System.Data.DataColumn[] {
+                        base.Columns.Add("Продукт", typeof(string))};
+            base.Columns.Add("Цена", typeof(decimal));
+            base.Columns.Add("Разход", typeof(float)).DefaultValue = 0F;
+            base.Columns.Add("Дата", typeof(global::System.DateTime));
+            // The stock: the quantity delivered less the quantity used. The expression is set in
+            // welsabexDataSet.InitExpressions, once the relation to Доставки exists.
+            base.Columns.Add("Кр салдо", typeof(float));
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+            return new ПродуктиRow(builder);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Type GetRowType() {
+            return typeof(ПродуктиRow);
+        }
+    }
+    
+    /// <summary>
+    ///Represents the strongly named DataTable class.
+    ///</summary>
+    public class СлужителиDataTable : global::System.Data.DataTable {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public СлужителиDataTable() {
+            this.TableName = "Служители";
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void InitClass() {
+            welsabexDataSet.AddAutoKey(this, "Служител №");
+            base.Columns.Add("Име", typeof(string));
+            base.Columns.Add("Фамилия", typeof(string));
+            base.Columns.Add("Рожд дата", typeof(global::System.DateTime));
+            base.Columns.Add("Админ права", typeof(bool)).DefaultValue = false;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+            return new СлужителиRow(builder);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Type GetRowType() {
+            return typeof(СлужителиRow);
+        }
+    }
+    
+    /// <summary>
+    ///Represents the strongly named DataTable class.
+    ///</summary>
+    public class ГалерияDataTable : global::System.Data.DataTable {
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public ГалерияDataTable() {
+            this.TableName = "Галерия";
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void InitClass() {
+            welsabexDataSet.AddAutoKey(this, "Снимка №");
+            base.Columns.Add("Снимка", typeof(byte[]));
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+            return new ГалерияRow(builder);
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override global::System.Type GetRowType() {
+            return typeof(ГалерияRow);
+        }
+    }
+    
+    /// <summary>
+    ///Represents a strongly typed in-memory cache of data.
+    ///</summary>
+    public partial class welsabexDataSet : global::System.Data.DataSet {
+        
+        private КартиDataTable tableКарти;
+        
+        private СлужителиDataTable tableСлужители;
+        
+        private ГалерияDataTable tableГалерия;
+        
+        private КлиентиDataTable tableКлиенти;
+        
+        private global::System.Data.DataTable tableКарти_за_гости;
+        
+        private АбонаментDataTable tableАбонамент;
+        
+        private АбонаментиDataTable tableАбонаменти;
+        
+        private ПродажбиDataTable tableПродажби;
+        
+        private ПродуктиDataTable tableПродукти;
+        
+        private ДоставкиDataTable tableДоставки;
+        
+        private global::System.Data.DataTable tableРецепта_TID;
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public welsabexDataSet() {
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void InitClass() {
+            this.DataSetName = "welsabexDataSet";
+            this.tableКарти = new КартиDataTable();
+            base.Tables.Add(this.tableКарти);
+            this.tableСлужители = new СлужителиDataTable();
+            base.Tables.Add(this.tableСлужители);
+            this.tableГалерия = new ГалерияDataTable();
+            base.Tables.Add(this.tableГалерия);
+            this.tableКлиенти = new КлиентиDataTable();
+            base.Tables.Add(this.tableКлиенти);
+            this.tableКарти_за_гости = base.Tables.Add("Карти за гости");
+            this.tableКарти_за_гости.PrimaryKey = new global::System.Data.DataColumn[] {
+                        this.tableКарти_за_гости.Columns.Add("Карта №", typeof(int))};
+            this.tableКарти_за_гости.Columns.Add("Име", typeof(string));
+            this.tableКарти_за_гости.Columns.Add("Посл посещение от", typeof(global::System.DateTime));
+            this.tableКарти_за_гости.Columns.Add("Посл посещение до", typeof(global::System.DateTime));
+            this.tableАбонамент = new АбонаментDataTable();
+            base.Tables.Add(this.tableАбонамент);
+            this.tableАбонаменти = new АбонаментиDataTable();
+            base.Tables.Add(this.tableАбонаменти);
+            this.tableПродажби = new ПродажбиDataTable();
+            base.Tables.Add(this.tableПродажби);
+            this.tableПродукти = new ПродуктиDataTable();
+            base.Tables.Add(this.tableПродукти);
+            this.tableДоставки = new ДоставкиDataTable();
+            base.Tables.Add(this.tableДоставки);
+            // The sale list of frmBuyReceipt. Tables whose name ends in TID are not saved.
+            this.tableРецепта_TID = base.Tables.Add("Рецепта TID");
+            this.tableРецепта_TID.PrimaryKey = new global::System.Data.DataColumn[] {
+                        this.tableРецепта_TID.Columns.Add("Продукт", typeof(string))};
+            this.tableРецепта_TID.Columns.Add("Количество", typeof(float));
+            this.tableРецепта_TID.Columns.Add("Цена", typeof(decimal));
+            this.tableРецепта_TID.Columns.Add("Общо", typeof(decimal));
+            // Relations only, without foreign key constraints: DataBase saves one table at a time, so a
+            // saved child may refer to a parent that was never saved, and the data must still load.
+            this.Relations.Add("FK_Карти_Клиенти", this.tableКарти._Пор__Column, this.tableКлиенти._Карта__Column, false);
+            this.Relations.Add("СлужителиКлиенти", this.tableСлужители.Columns["Служител №"], this.tableКлиенти._Служител__Column, false);
+            this.Relations.Add("FK_Галерия_Клиенти", this.tableГалерия.Columns["Снимка №"], this.tableКлиенти._Снимка__Column, false);
+            this.Relations.Add("FK_Абонамент_Абонаменти", this.tableАбонамент.НазваниеColumn, this.tableАбонаменти.Columns["Абонамент"], false);
+            this.Relations.Add("FK_Продукти_Доставки", this.tableПродукти.Columns["Продукт"], this.tableДоставки.ПродуктColumn, false);
+            this.Relations.Add("FK_Продукти_Рецепта", this.tableПродукти.Columns["Продукт"], this.tableРецепта_TID.Columns["Продукт"], false);
+            this.InitExpressions();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void InitExpressions() {
+            this.tableКарти.СвободнаColumn.Expression = "Count(Child(FK_Карти_Клиенти).Име) = 0";
+            // No deliveries give a null Sum, which counts as 0 delivered.
+            this.tableПродукти.Columns["Кр салдо"].Expression = "IsNull(Sum(Child(FK_Продукти_Доставки).Кол), 0) - Разход";
+            this.tableРецепта_TID.Columns["Цена"].Expression = "Parent(FK_Продукти_Рецепта).Цена";
+            this.tableРецепта_TID.Columns["Общо"].Expression = "Количество * Цена";
+        }
+        
+        /// <summary>
+        /// Adds the auto-numbered key column, numbered from 1, to the table.
+        /// </summary>
+        internal static global::System.Data.DataColumn AddAutoKey(global::System.Data.DataTable table, string name) {
+            global::System.Data.DataColumn column = table.Columns.Add(name, typeof(int));
+            column.AutoIncrement = true;
+            column.AutoIncrementSeed = 1;
+            column.AllowDBNull = false;
+            column.ReadOnly = true;
+            table.PrimaryKey = new global::System.Data.DataColumn[] {
+                        column};
+            return column;
+        }
+        
+        public delegate void КартиRowChangeEventHandler(object sender, КартиRowChangeEvent e);
+        
+        /// <summary>
+        ///Row event argument class
+        ///</summary>
+        public class КартиRowChangeEvent : global::System.EventArgs {
+            
+            private КартиRow eventRow;
+            
+            private global::System.Data.DataRowAction eventAction;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public КартиRowChangeEvent(КартиRow row, global::System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public КартиRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
 }
 }
