@@ -12,54 +12,18 @@ public class DialogsTests
 	static readonly MethodInfo ProcessCmdKey = typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance);
 	static readonly MethodInfo OnKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
 
-	// Runs show while a timer acts on the newest open box, one step a tick; once the steps are
-	// spent, or one fails, a box still open ends with Abort, so no run waits for a person.
-	static T WhileShown<T>(Func<T> show, params Action<Form>[] steps)
-	{
-		int next = 0;
-		Exception error = null;
-		using (Timer timer = new Timer { Interval = 100 })
-		{
-			timer.Tick += delegate
-			{
-				Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f is frmMsgBox || f is frmInputBox);
-				if (top == null)
-					return;
-				Action<Form> step = next < steps.Length ? steps[next++] : f => f.DialogResult = DialogResult.Abort;
-				// The tick returns first, so a step may open a nested box that later ticks reach.
-				top.BeginInvoke((MethodInvoker)delegate
-				{
-					try { step(top); }
-					catch (Exception ex) { error = ex; top.DialogResult = DialogResult.Abort; }
-				});
-			};
-			timer.Start();
-			T result = show();
-			Assert.Null(error);
-			return result;
-		}
-	}
-
-	static void Click(Form box, string caption) => box.Controls.OfType<Button>().Single(b => b.Text == caption).PerformClick();
-
-	static void Enter(Form box, string text)
-	{
-		box.Controls.OfType<TextBox>().Single().Text = text;
-		Click(box, "OK");
-	}
-
 	[Fact]
 	public void MsgBoxEndsWithTheClickedButton()
 	{
 		// A second box must work as well as the first.
 		for (int i = 0; i < 2; i++)
-			Assert.Equal(DialogResult.No, WhileShown(() => MsgBox.Show("Запис ?", "Въпрос", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question), f => Click(f, "Не")));
+			Assert.Equal(DialogResult.No, Modal.Run(() => MsgBox.Show("Запис ?", "Въпрос", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question), f => Modal.Press(f, "Не")));
 	}
 
 	[Fact]
 	public void InputBoxReturnsTheEntryAsTheAskedType()
 	{
-		object result = WhileShown(() => InputBox.Show(typeof(int), "Число"), f => Enter(f, "-42"));
+		object result = Modal.Run(() => InputBox.Show(typeof(int), "Число"), f => Modal.Enter(f, "-42"));
 		Assert.Equal(-42, Assert.IsType<int>(result));
 	}
 
@@ -92,7 +56,7 @@ public class DialogsTests
 	[InlineData(MessageBoxButtons.OKCancel, DialogResult.Cancel)]
 	public void OneButtonBoxClosedByTheUserReportsOK(MessageBoxButtons buttons, DialogResult result)
 	{
-		Assert.Equal(result, WhileShown(() => MsgBox.Show("Готово.", "Съобщение", buttons, MessageBoxIcon.None), f => f.Close()));
+		Assert.Equal(result, Modal.Run(() => MsgBox.Show("Готово.", "Съобщение", buttons, MessageBoxIcon.None), f => f.Close()));
 	}
 
 	[Theory]
@@ -123,10 +87,10 @@ public class DialogsTests
 	{
 		string error = null;
 		bool open = false;
-		object result = WhileShown(() => InputBox.Show(typeof(int), "Число"),
-			f => Enter(f, "99999999999"),
-			f => { error = f.Text; Click(f, "OK"); },
-			f => { open = f is frmInputBox && f.Visible; Enter(f, "7"); });
+		object result = Modal.Run(() => InputBox.Show(typeof(int), "Число"),
+			f => Modal.Enter(f, "99999999999"),
+			f => { error = f.Text; Modal.Press(f, "OK"); },
+			f => { open = f is frmInputBox && f.Visible; Modal.Enter(f, "7"); });
 		Assert.Equal(InputBox.InvalidDataErrorCaption, error);
 		Assert.True(open);
 		Assert.Equal(7, result);

@@ -2,51 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Welsabex;
 using Xunit;
+using static Modal;
 
 // The windows read globals and frmSearch/frmReportSet keep statics, so these stay in one collection.
 [Collection("Welsabex")]
 public class FormsTests
 {
-    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-    static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
-
-    // A picture-box button is clicked through the window's own Button_Click, as the mouse does.
-    static void Click(Form f, string pb) => f.GetType().GetMethod("Button_Click", Any).Invoke(f, new object[] { Get<PictureBox>(f, pb), EventArgs.Empty });
-
-    // Runs act while a timer hands the newest window act opened to the next step, one a tick; once
-    // the steps are spent, or one fails, a window still open is closed, so no run waits for a person.
-    static void WhileShown(Action act, params Action<Form>[] steps)
-    {
-        int next = 0;
-        Exception error = null;
-        Form[] before = Application.OpenForms.Cast<Form>().ToArray();
-        using (Timer timer = new Timer { Interval = 100 })
-        {
-            timer.Tick += delegate
-            {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => !before.Contains(f));
-                if (top == null)
-                    return;
-                Action<Form> step = next < steps.Length && error == null ? steps[next++] : f => f.Close();
-                // The tick returns first, so a step may open a modal window that later ticks reach.
-                top.BeginInvoke((MethodInvoker)delegate
-                {
-                    try { step(top); }
-                    catch (Exception ex) { error = error ?? ex; top.Close(); }
-                });
-            };
-            timer.Start();
-            act();
-        }
-        Assert.Null(error);
-        Assert.Equal(steps.Length, next);
-    }
-
     [Fact]
     public void SearchMovesToEachCellHoldingTheTextInTurnAndSaysWhenNoneIsLeft()
     {
@@ -76,7 +40,7 @@ public class FormsTests
                 rows.Add(grid.CurrentCell.RowIndex);
             }
             string said = null;
-            WhileShown(() => Click(search, "pbOK"), box => { said = box.Text; box.Close(); });
+            Run(() => Click(search, "pbOK"), box => { said = box.Text; box.Close(); });
 
             Assert.Equal(new[] { 1, 2 }, rows);
             Assert.Equal("Търсене", said);
@@ -102,7 +66,7 @@ public class FormsTests
         DialogResult result = DialogResult.None;
 
         // As frmAnalyses' Справки: the table, one criterion, a date from the calendar, then OK.
-        WhileShown(() => result = set.ShowDialog(),
+        Run(() => result = set.ShowDialog(),
             f =>
             {
                 opened = frmReportSet.date;
@@ -131,7 +95,7 @@ public class FormsTests
         Assert.Equal(new[] { "Колона", "Оператор", "Стойност" }, filter.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
 
         DataView shown = null;
-        WhileShown(() => shown = (DataView)Get<DataGridView>(new frmReport(globals.data.Tables[filter.TableName], filter), "dgData").DataSource);
+        Run(() => shown = (DataView)Get<DataGridView>(new frmReport(globals.data.Tables[filter.TableName], filter), "dgData").DataSource);
         // Кол > 1 up to tomorrow: today's 3 and tomorrow's 5.
         Assert.Equal(new[] { 3f, 5f }, shown.Cast<DataRowView>().Select(r => (float)r["Кол"]));
     }
@@ -153,7 +117,7 @@ public class FormsTests
         int ticked = 0;
         Charting.Series[] drawn = null;
 
-        WhileShown(() => new frmBalanceSet().ShowDialog(),
+        Run(() => new frmBalanceSet().ShowDialog(),
             f =>
             {
                 CheckedListBox months = Get<CheckedListBox>(f, "clbMonths");
@@ -189,7 +153,7 @@ public class FormsTests
         using (frmRegistration registration = new frmRegistration())
         {
             // As frmRegistration's Transfer: no serial is refused there and then, a serial goes to the control.
-            WhileShown(() => Click(registration, "pbTransfer"),
+            Run(() => Click(registration, "pbTransfer"),
                 f => Click(f, "pbOK"),
                 box => { warned = box.Text; box.Close(); },
                 f =>

@@ -342,9 +342,9 @@ namespace Welsabex
                             }
                             else if (r["Оператор"].Equals(">="))
                             {
-                                // ">=" is written as a strict ">" against the value moved back one
-                                // day.
-                                str = "[" + r["Колона"].ToString() + "] > '" + Convert.ToDateTime(r["Стойност"]).AddDays(-1).ToString() + "' ";
+                                // ">=" starts at the value, so the day before stays out whatever
+                                // its time.
+                                str = "[" + r["Колона"].ToString() + "] >= '" + Convert.ToDateTime(r["Стойност"]).ToString() + "' ";
                                 if (value == string.Empty)
                                     value = str;
                                 else
