@@ -28,6 +28,21 @@ public class DialogsTests
 	}
 
 	[Theory]
+	[InlineData("bg-BG")]
+	[InlineData("en-US")]
+	public void DecimalEntryTakesEitherSeparatorAsTheCultures(string culture)
+	{
+		System.Globalization.CultureInfo was = System.Threading.Thread.CurrentThread.CurrentCulture;
+		System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+		try
+		{
+			foreach (string typed in new[] { "2,5", "2.5" })
+				Assert.Equal(2.5m, Modal.Run(() => InputBox.Show(typeof(decimal), "Количество"), f => Modal.Enter(f, typed)));
+		}
+		finally { System.Threading.Thread.CurrentThread.CurrentCulture = was; }
+	}
+
+	[Theory]
 	[InlineData(MessageBoxDefaultButton.Button2, DialogResult.Cancel)]
 	[InlineData(MessageBoxDefaultButton.Button3, DialogResult.OK)]
 	public void DefaultButtonPastTheEndFallsBackToTheFirst(MessageBoxDefaultButton defaultButton, DialogResult selected)

@@ -207,8 +207,12 @@ namespace Dialogs
 				try
 				{
 					// A failed conversion shows an error, and the dialog stays open because
-					// DialogResult is not set.
-					this.result = Convert.ChangeType(tb.Text, this.type) ;
+					// DialogResult is not set. The separator typed in a decimal entry, '.' or ',',
+					// stands for the culture's decimal separator.
+					string text = tb.Text ;
+					if (this.type == typeof(float) || this.type == typeof(double) || this.type == typeof(decimal))
+						text = text.Replace(",", ".").Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator) ;
+					this.result = Convert.ChangeType(text, this.type) ;
 					this.DialogResult = DialogResult.OK ;
 				}
 				catch

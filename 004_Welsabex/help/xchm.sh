@@ -1,9 +1,10 @@
 #!/bin/sh
-# The help viewer for MONO_HELP_VIEWER. Mono passes one argument, "file.chm::/topic"; xchm opens a
-# topic only by its context id, looked up by the topic's name in [MAP] of Welsabex.hhp beside this.
+# The help viewer for MONO_HELP_VIEWER. Mono passes one argument, "file.chm::/" and the windows'
+# keyword, "Welsabex.chm::/topic"; xchm opens the topic, the part after the last "::", inside the
+# file by its path, as "file:file.chm#xchm:/topic", so the page is read from the .chm itself.
 # Without the mime types manager, wx takes .htm for HTML (Debian's mime data also maps it to XHTML).
-file=${1%%::*}
-name=$(basename "${1##*/}" .htm)
-id=$(sed -n "s/^#define $name \([0-9]*\).*/\1/p" "$(dirname "$0")/Welsabex.hhp")
 export wx_filesys_no_mimetypesmanager=1
-exec xchm ${id:+-c "$id"} "$file"
+case $1 in
+	*::*) exec xchm "file:${1%%::*}#xchm:${1##*::}" ;;
+	*) exec xchm "$1" ;;
+esac

@@ -488,7 +488,7 @@ namespace Welsabex
             this.lblTotal.ForeColor = Color.MediumBlue;
             this.lblTotal.Location = new Point(225, 352);
             this.lblTotal.Name = "lblTotal";
-            this.lblTotal.Size = new Size(180, 15);
+            this.lblTotal.Size = new Size(180, 17);
             this.lblTotal.TabIndex = 35;
             this.lblTotal.Text = "Общо: 0";
             this.lblTotal.TextAlign = ContentAlignment.MiddleRight;

@@ -48,6 +48,7 @@ namespace Welsabex
             panel1.Size = new System.Drawing.Size(438, 157);
             panel1.TabIndex = 2;
 
+            cal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F);
             cal.Location = new System.Drawing.Point(0, 0);
             cal.MaxSelectionCount = 1;
             cal.Name = "cal";
