@@ -47,6 +47,13 @@ public abstract class Club : IDisposable
     protected static string[][] Rows(DataGridView grid) =>
         grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
 
+    // A click on a grid's cell, or on a row's header where the column is -1.
+    protected static void ClickCell(DataGridView grid, int column, int row, int clicks = 1)
+    {
+        System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+        Mouse(grid, cell.X + 5, cell.Y + 5, clicks);
+    }
+
     protected static DataRow Client(string name, DateTime? birth = null, DateTime? inSince = null, DateTime? outAt = null)
     {
         DataRow client = Table("Клиенти").NewRow();
@@ -100,6 +107,90 @@ public class JobsTests : Club
         Assert.Equal(2, Table("Абонамент").Rows.Count);
         Assert.Equal(320.5m, Table("Абонамент").Rows[1]["Цена"]);
         Assert.Equal(30m, Table("Абонамент").Rows[0]["Цена"]);
+    }
+
+    [Fact]
+    public void FirstCardAndClientOfANewClubAreAddedThroughTheRecordWindow()
+    {
+        DataTable clients = Table("Клиенти");
+        Run(() => new frmEditDatabase(Table("Карти")).ShowDialog(),
+            f => Get<ToolStripButton>(f, "tbbEdit").PerformClick(),
+            card =>
+            {
+                Get<TextBox[]>(card, "txt")[0].Text = "1";
+                card.Controls.OfType<CheckBox>().Single(c => c != ((frmEdit)card).chkNew).Checked = true;
+                Click(card, "pbOK");
+            },
+            f =>
+            {
+                Get<ToolStripComboBox>(f, "tbcTable").SelectedItem = "Клиенти";
+                Get<ToolStripButton>(f, "tbbEdit").PerformClick();
+            },
+            client =>
+            {
+                Get<TextBox[]>(client, "txt")[clients.Columns["Име"].Ordinal].Text = "Иван";
+                Get<ComboBox[]>(client, "cmb").Single(c => (int)c.Tag == clients.Columns["Карта №"].Ordinal).SelectedIndex = 0;
+                Click(client, "pbOK");
+            },
+            f =>
+            {
+                Get<ToolStripComboBox>(f, "tbcTable").SelectedItem = "Карти";
+                Get<ToolStripButton>(f, "tbbSave").PerformClick();
+            });
+        DataRow saved = DataBase.Load().Tables["Клиенти"].Rows.Cast<DataRow>().Single();
+        Assert.Equal(new object[] { "Иван", 1 }, new[] { saved["Име"], saved["Карта №"] });
+    }
+
+    [Fact]
+    public void ClientOpenedInTheRecordWindowKeepsItsLinksAndTakesTheNewAddress()
+    {
+        Table("Карти").Rows.Add(1, false);
+        Table("Карти").Rows.Add(2, true);
+        DataRow client = Client("Иван");
+        client["Снимка №"] = client["Служител №"] = client["Карта №"] = 1;
+        client["Адрес"] = "София";
+        string[] chosen = null;
+        Run(() => new frmEditDatabase(Table("Клиенти")).ShowDialog(),
+            f =>
+            {
+                DataGridView grid = Get<DataGridView>(f, "dgData");
+                ClickCell(grid, grid.Columns["Адрес"].Index, 0);
+                Get<ToolStripButton>(f, "tbbEdit").PerformClick();
+            },
+            edit =>
+            {
+                chosen = Get<ComboBox[]>(edit, "cmb").Select(c => c.Text).ToArray();
+                Get<TextBox[]>(edit, "txt")[client.Table.Columns["Адрес"].Ordinal].Text = "Варна";
+                Click(edit, "pbOK");
+            },
+            f =>
+            {
+                // The address cell the record was picked by is left.
+                DataGridView grid = Get<DataGridView>(f, "dgData");
+                ClickCell(grid, grid.Columns["Име"].Index, 0);
+            });
+        Assert.Equal(new[] { "1", "1", "1" }, chosen);
+        Assert.Equal(new object[] { "Варна", 1 }, new[] { client["Адрес"], client["Карта №"] });
+    }
+
+    [Fact]
+    public void BirthDatePickedFromTheCalendarLandsInTheCellAndIsSaved()
+    {
+        Client("Иван", new DateTime(1990, 5, 1));
+        DateTime picked = new DateTime(1990, 5, 13);
+        Run(() => new frmEditDatabase(Table("Клиенти")).ShowDialog(),
+            f =>
+            {
+                DataGridView grid = Get<DataGridView>(f, "dgData");
+                ClickCell(grid, grid.Columns["Рожд дата"].Index, 0, 2);
+                Get<ToolStripButton>(f, "tbbSave").PerformClick();
+            },
+            calendar =>
+            {
+                Get<MonthCalendar>(calendar, "cal").SetDate(picked);
+                Get<Button>(calendar, "btnOK").PerformClick();
+            });
+        Assert.Equal(picked, DataBase.Load().Tables["Клиенти"].Rows[0]["Рожд дата"]);
     }
 
     [Fact]

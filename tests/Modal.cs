@@ -49,11 +49,28 @@ static class Modal
 
     public static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
 
-    // A window's private handler, called as its control would call it.
-    public static void Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
+    // A picture-box button is clicked with the mouse.
+    public static void Click(Form f, string pb) => Mouse(Get<PictureBox>(f, pb), 5, 5);
 
-    // A picture-box button is clicked through the window's own Button_Click, as the mouse does.
-    public static void Click(Form f, string pb) => Call(f, "Button_Click", Get<PictureBox>(f, pb), EventArgs.Empty);
+    // A left click, or a key, handed to a window procedure as the mouse or keyboard does: each press
+    // to the innermost control at the point, and its release to the same control.
+    public static void Mouse(Control c, int x, int y, int clicks = 1)
+    {
+        for (int i = 0; i < clicks; i++)
+        {
+            Control target = c;
+            System.Drawing.Point p = new System.Drawing.Point(x, y);
+            for (Control child; (child = target.GetChildAtPoint(p)) != null && child.Visible; target = child)
+                p.Offset(-child.Left, -child.Top);
+            Send(target, i == 0 ? 0x201 : 0x203, 1, p.Y << 16 | p.X);
+            Send(target, 0x202, 0, p.Y << 16 | p.X);
+        }
+    }
+
+    public static void Key(Control c, Keys key) => Send(c, 0x100, (int)key, 0);
+
+    static void Send(Control c, int msg, int wParam, int lParam) =>
+        typeof(Control).GetMethod("WndProc", Any).Invoke(c, new object[] { Message.Create(c.Handle, msg, (IntPtr)wParam, (IntPtr)lParam) });
 
     // A button of a message or input box, by its caption.
     public static void Press(Form box, string caption) => box.Controls.OfType<Button>().Single(b => b.Text == caption).PerformClick();

@@ -34,7 +34,8 @@ public class RulesTests : Club
         Assert.Equal(kept.Select(k => (float)k), shown.Cast<DataRowView>().Select(r => (float)r["Кол"]));
     }
 
-    // Deleting asks first; a subscription with both days and visits left, and the first picture, stay.
+    // Deleting a row picked by its header with the Delete key asks first; a subscription with both
+    // days and visits left, and the first picture, stay.
     [Theory]
     [InlineData("Абонаменти", 0, "Да", true, true)]
     [InlineData("Абонаменти", 1, "Да", false, false)]
@@ -55,10 +56,12 @@ public class RulesTests : Club
         using (frmEditDatabase editor = new frmEditDatabase(Table(table)))
         {
             editor.Show();
-            DataGridViewRowCancelEventArgs e = new DataGridViewRowCancelEventArgs(Get<DataGridView>(editor, "dgData").Rows[row]);
-            Run(() => Call(editor, "dgData_UserDeletingRow", editor.Controls["dgData"], e),
+            DataGridView grid = Get<DataGridView>(editor, "dgData");
+            DataRow target = ((DataRowView)grid.Rows[row].DataBoundItem).Row;
+            ClickCell(grid, -1, row);
+            Run(() => Key(grid, Keys.Delete),
                 new Action<Form>[] { box => Press(box, answer), box => { warning = box.Text; box.Close(); } }.Take(warned ? 2 : 1).ToArray());
-            Assert.Equal(cancelled, e.Cancel);
+            Assert.Equal(cancelled, (target.RowState & (DataRowState.Deleted | DataRowState.Detached)) == 0);
         }
         Assert.Equal(warned ? "Съобщение" : null, warning);
         // A picture that goes leaves its clients without one.

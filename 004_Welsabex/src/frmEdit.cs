@@ -66,8 +66,9 @@ namespace Welsabex
                 // int, so the Tag must be swapped after the selection is applied.
                 Object2D obj = (Object2D)cb.Tag;
                 DataRelation rel = (DataRelation)obj.obj1;
+                // Selected by the shown key text, which the card list holds as plain strings too.
                 if (obj.obj2 != null)
-                    cb.SelectedValue = obj.obj2.ToString();
+                    cb.SelectedIndex = cb.FindStringExact(obj.obj2.ToString());
                 cb.Tag = rel.ChildColumns[0].Ordinal; //tag-а става индекса на детайлния ключ
             }
             if (defValues != null)
@@ -316,10 +317,11 @@ namespace Welsabex
                 {
                     //Свободни карти
                     DataRow[] rows = rel.ParentTable.Select("Свободна = 'true'");
-                    // For this relation only free cards are listed, added as plain strings with no
-                    // DataSource or ValueMember.
+                    // For this relation only free cards and the edited row's own card are listed,
+                    // added as plain strings with no DataSource or ValueMember.
                     foreach (DataRow r in rows)
                         cmb[j].Items.Add(r[0].ToString());                                                
+                    if (row != null && row.GetParentRow(rel) != null) cmb[j].Items.Add(row.GetParentRow(rel)[rel.ParentColumns[0]].ToString());
                 }
                 else
                 {

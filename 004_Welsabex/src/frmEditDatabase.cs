@@ -62,8 +62,8 @@ namespace Welsabex
 		private  void dgData_CellEnter(object sender, DataGridViewCellEventArgs e)
 		{
 			// No automatic editing while the search window is open, so its navigation does not
-			// start edits.
-			if (!frmSearch.active && !dgData.ReadOnly)
+			// start edits, nor in a date column, so that a double-click reaches the grid.
+			if (!frmSearch.active && !dgData.ReadOnly && dgData.Columns[e.ColumnIndex].ValueType != Type.GetType("System.DateTime"))
 			{
 				dgData.BeginEdit(true);
 			}
@@ -114,7 +114,10 @@ namespace Welsabex
 			else
 			{
 				dgData.ReadOnly = false;
-				tbbEdit.Enabled = dgData.AllowUserToAddRows = true;
+				tbbEdit.Enabled = true;
+				// Mono's grid commits its new-row line as an empty row, so there rows are added
+				// through Редактиране only.
+				dgData.AllowUserToAddRows = Type.GetType("Mono.Runtime") == null;
 			}
 			dgData.Focus();
 		}
@@ -225,6 +228,9 @@ namespace Welsabex
 		{
 			DataRow row = null;
 			DataTable source = globals.data.Tables[dgData.DataMember];
+			// Mono's grid writes an open cell's old text back when the cell is left, over the
+			// record saved here, so the cell's edit ends first.
+			dgData.EndEdit();
 			// Текущ ред.
 			if (dgData.CurrentCell != null)
 			{
@@ -314,6 +320,20 @@ namespace Welsabex
 						break;
 				}
 			}
+			// Mono's grid deletes on Delete without raising UserDeletingRow, so its rules run here.
+			else if (e.KeyCode == Keys.Delete && Type.GetType("Mono.Runtime") != null && !dgData.IsCurrentCellInEditMode)
+			{
+				foreach (DataGridViewRow row in dgData.SelectedRows)
+				{
+					DataGridViewRowCancelEventArgs args = new DataGridViewRowCancelEventArgs(row);
+					dgData_UserDeletingRow(dgData, args);
+					if (args.Cancel)
+					{
+						e.Handled = true;
+						break;
+					}
+				}
+			}
 		}
 
 		/// <summary>
@@ -346,11 +366,13 @@ namespace Welsabex
 		private  void dgData_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
 			// Само това е валидно.
-			if (e.RowIndex != -1 &&  dgData.Rows[e.RowIndex].Cells[e.ColumnIndex].ValueType == Type.GetType("System.DateTime"))
+			if (e.RowIndex != -1 &&  dgData.Columns[e.ColumnIndex].ValueType == Type.GetType("System.DateTime"))
 			{
 				frmCalendar calendar = new frmCalendar();
 				if (calendar.ShowDialog() == DialogResult.OK)
 				{
+					// An edit under way would commit its old text over the date.
+					dgData.CancelEdit();
 					// Това е резултатът.
 					dgData.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = frmCalendar.date;
 					// Форсира файла като променен.

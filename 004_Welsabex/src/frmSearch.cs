@@ -188,6 +188,9 @@ namespace Welsabex
         private void Button_MouseUp(object sender, MouseEventArgs e)
         {
             PictureBox pb = (PictureBox)sender;
+            // Cancel's click has already closed and disposed the window, and with it the image.
+            if (pb.IsDisposed)
+                return;
             pb.Size = pb.Image.Size;
             pb.SizeMode = PictureBoxSizeMode.AutoSize;
         }
