@@ -25,6 +25,10 @@ public class DialogsTests
 	{
 		object result = Modal.Run(() => InputBox.Show(typeof(int), "Число"), f => Modal.Enter(f, "-42"));
 		Assert.Equal(-42, Assert.IsType<int>(result));
+
+		// Escape closes the box as cancelled, so its caller takes nothing.
+		using (frmInputBox box = new frmInputBox(typeof(int), "Число"))
+			Assert.Equal(DialogResult.Cancel, Modal.Run(() => box.ShowDialog(), f => Modal.Key(f.Controls.OfType<TextBox>().Single(), Keys.Escape)));
 	}
 
 	[Theory]

@@ -194,7 +194,7 @@ namespace Dialogs
 				this.btnOK.PerformClick() ;
 			}
 			else if (e.KeyCode == System.Windows.Forms.Keys.Escape)
-				this.DialogResult = DialogResult.OK ;
+				this.DialogResult = DialogResult.Cancel ;
 		}
 
 		private void btnOK_Click(object sender, System.EventArgs e)
