@@ -5,19 +5,11 @@ using System.Windows.Forms;
 using Charting;
 using Xunit;
 
-// Chart keeps its margins (top, right, bottom) in static fields, so these tests share the
-// collection of the other tests that touch process-wide state.
+// The charts are controls, so these tests share the collection of the other tests that show windows.
 [Collection("Welsabex")]
 public class ChartTests
 {
     const float LEFT = 40f;
-
-    public ChartTests()
-    {
-        // A chart with axis names (frmBalance) leaves the shared margins wider; start from the defaults.
-        foreach (var margin in new[] { ("top", 5f), ("right", 10f), ("bottom", 20f) })
-            typeof(Chart).GetField(margin.Item1, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, margin.Item2);
-    }
 
     static T Field<T>(Chart chart, string name)
     {
@@ -48,6 +40,16 @@ public class ChartTests
         return p == null ? (PointF?)null : (PointF)p.GetType().GetProperty("point").GetValue(p);
     }
 
+    static byte[] Png(Image image)
+    {
+        using (image)
+        using (var stream = new System.IO.MemoryStream())
+        {
+            image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+            return stream.ToArray();
+        }
+    }
+
     static PointF Mid(PointF? a, PointF? b)
     {
         return new PointF((a.Value.X + b.Value.X) / 2, (a.Value.Y + b.Value.Y) / 2);
@@ -66,6 +68,11 @@ public class ChartTests
                 Assert.True(Drawn(bmp, Mid(At(chart, 0, 0), At(chart, 0, 1)), c => c.R - c.G > 80 && c.R - c.B > 80));
                 Assert.True(Drawn(bmp, Mid(At(chart, 1, 1), At(chart, 1, 2)), c => c.B - c.R > 80 && c.B - c.G > 80));
             }
+
+            // A second chart's axis names leave this chart's margins, and so its picture, as they were.
+            byte[] alone = Png(chart.Image);
+            using (Chart other = new Chart { XAxisName = "ден от месеца", YAxisName = "лв." })
+                Assert.Equal(alone, Png(chart.Image));
         }
     }
 

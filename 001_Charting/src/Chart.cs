@@ -38,7 +38,7 @@ namespace Charting
 		private static readonly Pen DashPen = new Pen(Color.FromArgb(160, Color.Black));
 
 		private double min = double.PositiveInfinity, max = double.NegativeInfinity;
-		private static float top = 5f, right = RIGHT, bottom = BOTTOM;
+		private float top = 5f, right = RIGHT, bottom = BOTTOM;
 		private float MID;
 		private int maxCount = int.MinValue;
 		private float dpiX, dpiY;
@@ -120,7 +120,8 @@ namespace Charting
 			{
 				_XAxisName = value;
 
-				XOffset = pb.CreateGraphics().MeasureString(value, AxisFont);
+				using (Graphics gr = pb.CreateGraphics())
+					XOffset = gr.MeasureString(value, AxisFont);
 
 				// The right margin grows by the name's width so the name fits right of the X axis.
 				right = RIGHT + XOffset.Width;
@@ -141,10 +142,13 @@ namespace Charting
 			{
 				_YAxisName = value;
 
-				YOffset = pb.CreateGraphics().MeasureString(value, AxisFont);
+				using (Graphics gr = pb.CreateGraphics())
+					YOffset = gr.MeasureString(value, AxisFont);
 
-				// The top margin grows by the name's height so the name fits above the Y axis.
+				// The top margin grows by the name's height so the name fits above the Y axis, and
+				// the marks are spaced again over the shorter axis.
 				top = TOP + YOffset.Height;
+				CalcYStep();
 
 				if (series != null)
 					CalcPoints();
@@ -190,15 +194,18 @@ namespace Charting
 				{
 					_LegendFixedToBottom = value;
 					// A bottom-fixed legend is always a single row.
-					_LegendStyle = LegendStyles.Horizontal;
+					if (value)
+						_LegendStyle = LegendStyles.Horizontal;
 
 					if (series != null)
 					{
+						pbLegend.Image.Dispose();
 						pbLegend.Image = null;
 						GC.Collect();
 						// The legend is laid out first because it sets bottom, which CalcPoints
 						// reads.
-						DrawLegend(pbLegend.CreateGraphics());
+						using (Graphics gr = pbLegend.CreateGraphics())
+							DrawLegend(gr);
 						CalcPoints();
 						pb.Refresh();
 					}
@@ -229,7 +236,8 @@ namespace Charting
 
 				pb_Paint(null, new PaintEventArgs(gr, new Rectangle((int)gr.VisibleClipBounds.Left, (int)gr.VisibleClipBounds.Top, (int)gr.VisibleClipBounds.Width, (int)gr.VisibleClipBounds.Height)));
 
-				gr.FillRectangle(new SolidBrush(pbLegend.BackColor), pbLegend.Left - 1, pbLegend.Top - 1, pbLegend.Width + 1, pbLegend.Height + 1);
+				using (SolidBrush brush = new SolidBrush(pbLegend.BackColor))
+					gr.FillRectangle(brush, pbLegend.Left - 1, pbLegend.Top - 1, pbLegend.Width + 1, pbLegend.Height + 1);
 				gr.DrawRectangle(Pens.Black, pbLegend.Left - 1, pbLegend.Top - 1, pbLegend.Width + 1, pbLegend.Height + 1);
 				if (pbLegend.Image != null)
 					gr.DrawImage(pbLegend.Image, pbLegend.Location);
@@ -237,6 +245,7 @@ namespace Charting
 				if (BorderStyle != BorderStyle.None)
 					gr.DrawRectangle(Pens.Black, 0, 0, pb.Width - 1, pb.Height - 1);
 
+				gr.Dispose();
 				return img;
 			}
 		}
@@ -254,9 +263,11 @@ namespace Charting
 					_LegendStyle = value;
 					if (series != null)
 					{
+						pbLegend.Image.Dispose();
 						pbLegend.Image = null;
 						GC.Collect();
-						DrawLegend(pbLegend.CreateGraphics());
+						using (Graphics gr = pbLegend.CreateGraphics())
+							DrawLegend(gr);
 					}
 				}
 			}
@@ -380,6 +391,8 @@ namespace Charting
 
 			#region Draw
 
+			if (pbLegend.Image != null)
+				pbLegend.Image.Dispose();
 			pbLegend.Image = new Bitmap(pbLegend.Width, pbLegend.Height);
 			gr = Graphics.FromImage(pbLegend.Image);
 
@@ -387,7 +400,8 @@ namespace Charting
 			gr.SmoothingMode = SmoothingMode.HighQuality;
 			foreach (Series obj in series)
 			{
-				gr.DrawLine(new Pen(obj.color, 2), x + 2f, y + 2f, x + h - pad - 2f, y + h - pad - 2f);
+				using (Pen pen = new Pen(obj.color, 2))
+					gr.DrawLine(pen, x + 2f, y + 2f, x + h - pad - 2f, y + h - pad - 2f);
 				gr.DrawString(obj.Name, LegendFont, Brushes.Black, x + h, y);
 
 				if (_LegendStyle == LegendStyles.Vertical)
@@ -395,6 +409,7 @@ namespace Charting
 				else
 					x += space;
 			}
+			gr.Dispose();
 
 			if (_LegendFixedToBottom)
 			{
@@ -501,7 +516,8 @@ namespace Charting
 
 			// The legend is laid out before CalcPoints and CalcYStep because it sets bottom, which
 			// both read.
-			DrawLegend(pbLegend.CreateGraphics());
+			using (Graphics gr = pbLegend.CreateGraphics())
+				DrawLegend(gr);
 
 			CalcPoints();
 			CalcYStep();
@@ -738,6 +754,8 @@ namespace Charting
 				gr.DrawString(val, AxisFont, Brushes.Black, LEFT - size.Width - 2, MID - subIndex * step - size.Height / 2);
 			}
 			#endregion
+
+			pen.Dispose();
 		}
 
 		private void LineDrawRuler(Graphics gr)
@@ -790,6 +808,8 @@ namespace Charting
 
 				sub += YStep;
 			}
+
+			pen.Dispose();
 		}
 
 		private void LineDrawData(Graphics gr)
@@ -917,6 +937,8 @@ namespace Charting
 				gr.DrawString(val, AxisFont, Brushes.Black, LEFT - size.Width - 2, MID - subIndex * step - size.Height / 2);
 			}
 			#endregion
+
+			pen.Dispose();
 		}
 
 		private void BarDrawRuler(Graphics gr)
@@ -973,6 +995,9 @@ namespace Charting
 
 				sub += YStep;
 			}
+
+			pen.Dispose();
+			brush.Dispose();
 		}
 
 		private void BarDrawData(Graphics gr)
@@ -1003,6 +1028,7 @@ namespace Charting
 			}
 
 			gr.SmoothingMode = oldSmoth;
+			brush.Dispose();
 
 			BarDrawRuler(gr);
 		}
@@ -1038,7 +1064,7 @@ namespace Charting
 					{
 						pb.Cursor = Cursors.Hand;
 						ttInfo.ToolTipTitle = series[sub].Name;
-						ttInfo.SetToolTip(pb, Math.Round(points[sub][index].value, 2).ToString() + ' ' + _YAxisName);
+						ttInfo.SetToolTip(pb, Math.Round(points[sub][index].value, _DecimalPlaces).ToString() + ' ' + _YAxisName);
 						return;
 					}
 				}
@@ -1098,6 +1124,8 @@ namespace Charting
 				gr.DrawString(val, AxisFont, Brushes.Black, LEFT - size.Width - 2, MID - subIndex * step - size.Height / 2);
 			}
 			#endregion
+
+			pen.Dispose();
 		}
 
 		private void Bar3DDrawRuler(Graphics gr)
@@ -1152,6 +1180,9 @@ namespace Charting
 
 				sub += YStep;
 			}
+
+			pen.Dispose();
+			semiBrush.Dispose();
 		}
 
 		/// <summary>
@@ -1280,11 +1311,23 @@ namespace Charting
 						gr.DrawPath(gPen, sSecond);
 						gr.FillRectangle(sBrush, p.X + index * lineH, FirstY, lineH, LastY - FirstY);
 						gr.DrawRectangle(gPen, p.X + index * lineH, FirstY, lineH, LastY - FirstY);
+
+						sFirst.Dispose();
+						sSecond.Dispose();
+						sThird.Dispose();
+						sFourth.Dispose();
 					}
 				}
 			}
 
 			gr.SmoothingMode = oldSmoth;
+			sTemplate.Dispose();
+			translation.Dispose();
+			tBrush.Dispose();
+			sBrush.Dispose();
+			eBrush.Dispose();
+			uBrush.Dispose();
+			gPen.Dispose();
 
 			Bar3DDrawRuler(gr);
 		}
@@ -1325,7 +1368,7 @@ namespace Charting
 					{
 						pb.Cursor = Cursors.Hand;
 						ttInfo.ToolTipTitle = series[sub].Name;
-						ttInfo.SetToolTip(pb, Math.Round(points[sub][index].value, 2).ToString() + ' ' + _YAxisName);
+						ttInfo.SetToolTip(pb, Math.Round(points[sub][index].value, _DecimalPlaces).ToString() + ' ' + _YAxisName);
 						return;
 					}
 				}
