@@ -134,6 +134,8 @@ public class FormsTests
             });
 
         Assert.Equal(expected, listed);
+        // Two days of one month are one month wherever months are gathered.
+        Assert.Single(new[] { new ListBoxItem(new DateTime(2024, 1, 5)), new ListBoxItem(new DateTime(2024, 1, 1)) }.Distinct());
         Assert.Equal(5, ticked);
         Assert.Equal(expected.Take(5), drawn.Select(s => s.Name));
         // The 1st of January and of March are in: each month is read from its first day.

@@ -244,6 +244,17 @@ public class JobsTests : Club
         Assert.Equal(1f, Table("Продукти").Rows[0]["Кр салдо"]);
         DataRow sale = DataBase.Load().Tables["Продажби"].Rows.Cast<DataRow>().Single();
         Assert.Equal(new object[] { "Портокал", 9f, 0.5m }, new[] { sale["Продукт/Услуга"], sale["Кол"], sale["Цена"] });
+
+        // With no recipes in the book, Добави adds nothing.
+        globals.book.receipts.Clear();
+        int listed = -1;
+        Run(() => new frmBuyReceipt().ShowDialog(), buy =>
+        {
+            Add(buy, "1");
+            listed = Get<DataGridView>(buy, "dgData").Rows.Count;
+            Click(buy, "pbCancel");
+        });
+        Assert.Equal(0, listed);
     }
 
     static void Add(Form buy, string glasses)

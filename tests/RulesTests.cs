@@ -68,6 +68,40 @@ public class RulesTests : Club
         Assert.Equal(table == "Галерия" && !cancelled ? DBNull.Value : picture, client["Снимка №"]);
     }
 
+    // The record window shows a flag that was never set as unchecked.
+    [Fact]
+    public void RecordWindowOpensARowWhoseFlagWasNeverSet()
+    {
+        DataRow employee = Table("Служители").Rows.Add(null, "Анна", "Илиева", null, false);
+        employee["Админ права"] = DBNull.Value;
+        using (frmEdit edit = new frmEdit(Table("Служители"), employee, null))
+            Assert.False(edit.Controls.OfType<CheckBox>().Single(c => c != edit.chkNew).Checked);
+    }
+
+    // A required text left empty is refused, and the record window stays open.
+    [Fact]
+    public void RecordWindowRefusesARequiredTextLeftEmpty()
+    {
+        string said = null;
+        frmEdit.MustFillColumns = new[] { 0 };
+        try
+        {
+            Run(() => new frmEdit(Table("Абонамент"), null, null).ShowDialog(),
+                edit =>
+                {
+                    TextBox[] txt = Get<TextBox[]>(edit, "txt");
+                    txt[1].Text = txt[2].Text = "30";
+                    txt[3].Text = "12";
+                    Click(edit, "pbOK");
+                },
+                box => { said = box.Text; box.Close(); },
+                edit => Click(edit, "pbCancel"));
+        }
+        finally { frmEdit.MustFillColumns = null; }
+        Assert.Equal("Грешка", said);
+        Assert.Equal(0, Table("Абонамент").Rows.Count);
+    }
+
     // Closing the editor saves, asks or leaves the files as the settings say; Отказ keeps it open.
     [Theory]
     [InlineData(SaveType.AlwaysSave, null, true, false)]

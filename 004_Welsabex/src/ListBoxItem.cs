@@ -12,7 +12,7 @@ namespace Welsabex
         /// the current culture.
         /// </summary>
         public override string ToString()        {            return System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.MonthNames[_Date.Month - 1] + " " + Date.Year.ToString();        }
-        public override int GetHashCode()        {            return base.GetHashCode();        }
+        public override int GetHashCode()        {            return ToString().GetHashCode();        }
         /// <summary>
         /// Equality follows the displayed month name and year, so any two dates in the same month
         /// match regardless of day or time.

@@ -251,7 +251,8 @@ namespace Welsabex
             }
             if (pb.Name.Equals("pbSave"))
             {
-                if (dlgSave.ShowDialog() == DialogResult.OK)
+                // A filter that failed left the grid with no rows to save.
+                if (dgData.DataSource != null && dlgSave.ShowDialog() == DialogResult.OK)
                 {
                     dgData.EndEdit();
                     // ToTable copies only the rows and columns the view exposes, under the
@@ -280,7 +281,7 @@ namespace Welsabex
                 if (columnName.Contains("цена") || columnName.Contains("цени") || columnName.Contains("баланс") || columnName.Contains("сума"))
                     c.DefaultCellStyle.Format = "C2";
                 // Text columns are aligned left, while the default style aligns right.
-                if (c.CellType == Type.GetType("System.String"))
+                if (c.ValueType == Type.GetType("System.String"))
                     c.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
             }
@@ -378,10 +379,11 @@ namespace Welsabex
                             else
                                 value += " AND [" + r["Колона"].ToString() + "] " + r["Оператор"].ToString() + " '" + r["Стойност"].ToString() + "'";
                         }
+                        // An apostrophe in the value is doubled, as the filter's quoted text needs.
                         else if (value == string.Empty)
-                            value = "[" + r["Колона"].ToString() + "] " + r["Оператор"].ToString() + " '" + r["Стойност"].ToString() + "' ";
+                            value = "[" + r["Колона"].ToString() + "] " + r["Оператор"].ToString() + " '" + r["Стойност"].ToString().Replace("'", "''") + "' ";
                         else
-                            value += " AND [" + r["Колона"].ToString() + "] " + r["Оператор"].ToString() + " '" + r["Стойност"].ToString() + "'";
+                            value += " AND [" + r["Колона"].ToString() + "] " + r["Оператор"].ToString() + " '" + r["Стойност"].ToString().Replace("'", "''") + "'";
 
                 // Tables with a "Дата" column get an upper limit of frmReportSet.date plus one
                 // day, unless an "=" date condition was already given.

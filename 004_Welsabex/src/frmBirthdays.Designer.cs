@@ -155,14 +155,14 @@ namespace Welsabex
             DataTable clients = globals.data.Tables["Клиенти"];
             int days;
             DateTime birthday, occurence;
-            DateTime now = new DateTime(4, DateTime.Now.Month, DateTime.Now.Day);
+            DateTime now = DateTime.Today;
 
             foreach (DataRow employee in employees.Rows)
             {
                 try
                 {
                     birthday = Convert.ToDateTime(employee["Рожд дата"]);
-                    occurence = new DateTime(4, birthday.Month, birthday.Day);
+                    occurence = birthday.Date.AddYears(now.Year - birthday.Year);
                     if (occurence < now)
                     {
                         occurence = occurence.AddYears(1);
@@ -187,7 +187,7 @@ namespace Welsabex
                 try
                 {
                     birthday = Convert.ToDateTime(client["Рожд дата"]);
-                    occurence = new DateTime(4, birthday.Month, birthday.Day);
+                    occurence = birthday.Date.AddYears(now.Year - birthday.Year);
                     if (occurence < now)
                     {
                         occurence = occurence.AddYears(1);

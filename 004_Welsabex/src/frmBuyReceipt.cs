@@ -125,7 +125,7 @@ namespace Welsabex
                     col.DefaultCellStyle.Format = "C2";
                 }
 
-                if (col.CellType == Type.GetType("System.String"))
+                if (col.ValueType == Type.GetType("System.String"))
                 {
                     col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                 }
@@ -192,6 +192,10 @@ namespace Welsabex
                 Dialogs.MsgBox.Show("Моля, въведете валидно количество.", "Невалидно количество", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
+
+            // With no recipes none is chosen, and there is nothing to add.
+            if (r == null)
+                return;
 
             // Every product is checked before any row changes, so a recipe is added whole or not
             // at all.

@@ -208,7 +208,7 @@ namespace Welsabex
                     CheckBox ctrlCheck = new CheckBox();
                     ctrlCheck.Location = p;
                     ctrlCheck.Text = "";
-                    if (row != null)
+                    if (row != null && !row.IsNull(j))
                         ctrlCheck.Checked = (bool)row[j];
                     ctrlCheck.Tag = j; //Запазва се индекса на колоната за коригиране
                     this.Controls.Add(ctrlCheck);
@@ -332,11 +332,11 @@ namespace Welsabex
                 obj.obj1 = rel;
 
                 // For a new record obj2 stays null. An existing row without a parent falls back to
-                // the key of the first parent row.
+                // the key of the first parent row, if there is one.
                 if (row != null)
                     if (row.GetParentRow(rel) != null)                    
                         obj.obj2 = row.GetParentRow(rel)[rel.ParentColumns[0]].ToString();
-                    else obj.obj2 = rel.ParentTable.Rows[0][rel.ParentColumns[0]].ToString();
+                    else if (rel.ParentTable.Rows.Count > 0) obj.obj2 = rel.ParentTable.Rows[0][rel.ParentColumns[0]].ToString();
 
                 // The Tag carries the relation and key until Shown. NonComboRelations entries
                 // switch the combo to DropDown so any text can be typed.
@@ -358,7 +358,6 @@ namespace Welsabex
             switch (DataType.ToString())
             {
                 case "System.Byte":                
-                case "System.Guid":                
                 case "System.Int16":                
                 case "System.Int32":                
                 case "System.Int64":                
@@ -439,14 +438,14 @@ namespace Welsabex
                         return false;
                     }
             }            
-            // A required column counts as empty when it still equals its DefaultValue, so a typed
-            // value equal to the default is also rejected.
+            // A required column counts as empty when its text is empty or it still equals its
+            // DefaultValue, so a typed value equal to the default is also rejected.
             try
             {
                 //Проверка за попълнени полета
                 if (MustFillColumns != null)
                     foreach (int i in MustFillColumns)
-                        if (newRow[i] == null || newRow[i].Equals(table.Columns[i].DefaultValue))
+                        if (newRow[i] == null || newRow[i].Equals(string.Empty) || newRow[i].Equals(table.Columns[i].DefaultValue))
                         {
                             MessageBox.Show("Моля, попълнете полето '" + table.Columns[i].ColumnName + "'.",
                                 "Грешка", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -234,9 +234,9 @@ namespace Welsabex
 			// Текущ ред.
 			if (dgData.CurrentCell != null)
 			{
-				// The new-row placeholder lies past the last table row. It is treated as no row,
-				// and frmEdit gets null.
-				if (dgData.CurrentCell.RowIndex < source.Rows.Count)
+				// The new-row placeholder has no table row behind it. It is treated as no row, and
+				// frmEdit gets null.
+				if (!dgData.CurrentCell.OwningRow.IsNewRow)
 				{
 					row = ((DataRowView)dgData.CurrentCell.OwningRow.DataBoundItem).Row;
 					// Ред извън таблицата.
