@@ -38,7 +38,7 @@ namespace Charting
 		private static readonly Pen DashPen = new Pen(Color.FromArgb(160, Color.Black));
 
 		private double min = double.PositiveInfinity, max = double.NegativeInfinity;
-		private float top = 5f, right = RIGHT, bottom = BOTTOM;
+		private float top = TOP, right = RIGHT, bottom = BOTTOM;
 		private float MID;
 		private int maxCount = int.MinValue;
 		private float dpiX, dpiY;
@@ -70,8 +70,8 @@ namespace Charting
 		#region Delegates
 
 		private DrawSampleDelegate DrawSample;
-		private DrawSampleDelegate DrawRuler;
-		private DrawSampleDelegate DrawData;
+		private DrawRulerDelegate DrawRuler;
+		private DrawDataDelegate DrawData;
 		private DrawToolTipDelegate DrawToolTip;
 
 		#endregion
@@ -103,7 +103,7 @@ namespace Charting
 			DrawSample = LineDrawSample;
 			DrawRuler = LineDrawRuler;
 			DrawData = LineDrawData;
-			DrawToolTip = new DrawToolTipDelegate(LineDrawToolTip);
+			DrawToolTip = LineDrawToolTip;
 
 			pb_Resize(pb, EventArgs.Empty);
 		}
@@ -443,10 +443,9 @@ namespace Charting
 
 				points[index++] = new PointExt[obj.Count];
 
-				foreach (double d in obj.data)
+				foreach (double val in obj.data)
 				{
 					// NaN compares false against both min and max, so gaps never affect the range.
-					double val = d;
 					if (val < min)
 						min = val;
 					if (val > max)
@@ -527,7 +526,7 @@ namespace Charting
 
 		private void CalcPoints()
 		{
-			int index = 0;
+			int index = -1;
 
 			// dpiX is the pixel spacing between neighbouring values, dpiY the pixels per data
 			// unit, and MID the pixel row of value zero. For example, with height 207, top 5,
@@ -536,11 +535,9 @@ namespace Charting
 			dpiX = (pb.Width - LEFT - right - BOTTOM) / (maxCount - 1);
 			dpiY = (float)((pb.Height - top - bottom - BOTTOM) / (max - min));
 
-			index = -1;
 			MID = (float)(top + BOTTOM + dpiY * max);
 
 			int subIndex;
-			double val;
 
 			// points[index] was sized from obj.Count in SetSeries, and data is expected to yield
 			// exactly that many values.
@@ -549,15 +546,14 @@ namespace Charting
 				subIndex = 0;
 				index++;
 
-				foreach (double d in obj.data)
+				foreach (double val in obj.data)
 				{
-					val = d;
 					// A NaN leaves a null point but still advances subIndex. Later values keep
 					// their column, and the line breaks at the gap.
 					if (double.IsNaN(val))
 						points[index][subIndex++] = null;
 					else
-						points[index][subIndex] = new PointExt((float)(LEFT + dpiX * subIndex++), (float)(MID - val * dpiY), val); 
+						points[index][subIndex] = new PointExt(LEFT + dpiX * subIndex++, (float)(MID - val * dpiY), val); 
 				}
 			}
 		}
