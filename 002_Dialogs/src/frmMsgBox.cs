@@ -78,8 +78,8 @@ namespace Dialogs
 		static frmMsgBox()
 		{
 			Rectangle r = SystemInformation.WorkingArea;
-			MAX_WIDTH = (int)((double)r.Width * 0.6);
-			MAX_HEIGHT = (int)((double)SystemInformation.WorkingArea.Height * 0.9);
+			MAX_WIDTH = (int)(r.Width * 0.6);
+			MAX_HEIGHT = (int)(r.Height * 0.9);
 		}
 
 		#region Windows Form Designer generated code
