@@ -75,7 +75,7 @@ namespace Welsabex
 
         private void btnExit_Click(object sender, EventArgs e)
         {
-            base.Close();
+            this.Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -99,7 +99,7 @@ namespace Welsabex
             this.btnBalance = new Button();
             this.btnReports = new Button();
             this.btnDayReport = new Button();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.ilIcons.ImageStream = ((ImageListStreamer) 
                 resources.GetObject("ilIcons.ImageStream"));
             this.ilIcons.TransparentColor = Color.Transparent;
@@ -113,8 +113,8 @@ namespace Welsabex
             this.btnExit.ImageList = this.ilIcons;
             this.btnExit.Location = new Point(169, 119);
             this.btnExit.Name = "btnExit";
-            this.btnExit.Size = new Size(146, 0x30);
-            this.btnExit.TabIndex = 0x12;
+            this.btnExit.Size = new Size(146, 48);
+            this.btnExit.TabIndex = 18;
             this.btnExit.Text = "  Изход";
             this.btnExit.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.btnExit.UseVisualStyleBackColor = true;
@@ -123,8 +123,8 @@ namespace Welsabex
             this.btnBirthdays.ImageList = this.ilIcons;
             this.btnBirthdays.Location = new Point(12, 119);
             this.btnBirthdays.Name = "btnBirthdays";
-            this.btnBirthdays.Size = new Size(146, 0x30);
-            this.btnBirthdays.TabIndex = 0x11;
+            this.btnBirthdays.Size = new Size(146, 48);
+            this.btnBirthdays.TabIndex = 17;
             this.btnBirthdays.Text = "  Рождени дни";
             this.btnBirthdays.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.btnBirthdays.UseVisualStyleBackColor = true;
@@ -133,7 +133,7 @@ namespace Welsabex
             this.btnClients.ImageList = this.ilIcons;
             this.btnClients.Location = new Point(10, 11);
             this.btnClients.Name = "btnClients";
-            this.btnClients.Size = new Size(146, 0x30);
+            this.btnClients.Size = new Size(146, 48);
             this.btnClients.TabIndex = 15;
             this.btnClients.Text = "  Клиенти в клуба";
             this.btnClients.TextImageRelation = TextImageRelation.ImageBeforeText;
@@ -143,7 +143,7 @@ namespace Welsabex
             this.btnBalance.ImageList = this.ilIcons;
             this.btnBalance.Location = new Point(169, 11);
             this.btnBalance.Name = "btnBalance";
-            this.btnBalance.Size = new Size(146, 0x30);
+            this.btnBalance.Size = new Size(146, 48);
             this.btnBalance.TabIndex = 13;
             this.btnBalance.Text = "   Баланс";
             this.btnBalance.TextImageRelation = TextImageRelation.ImageBeforeText;
@@ -151,10 +151,10 @@ namespace Welsabex
             this.btnBalance.Click += new EventHandler(this.btnBalance_Click);
             this.btnReports.ImageKey = "Reports";
             this.btnReports.ImageList = this.ilIcons;
-            this.btnReports.Location = new Point(169, 0x41);
+            this.btnReports.Location = new Point(169, 65);
             this.btnReports.Name = "btnReports";
-            this.btnReports.Size = new Size(146, 0x30);
-            this.btnReports.TabIndex = 0x13;
+            this.btnReports.Size = new Size(146, 48);
+            this.btnReports.TabIndex = 19;
             this.btnReports.Tag = "admin";
             this.btnReports.Text = "   Справки";
             this.btnReports.TextImageRelation = TextImageRelation.ImageBeforeText;
@@ -162,33 +162,33 @@ namespace Welsabex
             this.btnReports.Click += new EventHandler(this.btnReports_Click);
             this.btnDayReport.ImageKey = "DayReport";
             this.btnDayReport.ImageList = this.ilIcons;
-            this.btnDayReport.Location = new Point(10, 0x41);
+            this.btnDayReport.Location = new Point(10, 65);
             this.btnDayReport.Name = "btnDayReport";
-            this.btnDayReport.Size = new Size(146, 0x30);
+            this.btnDayReport.Size = new Size(146, 48);
             this.btnDayReport.TabIndex = 20;
             this.btnDayReport.Text = "  Дневен отчет";
             this.btnDayReport.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.btnDayReport.UseVisualStyleBackColor = true;
             this.btnDayReport.Click += new EventHandler(this.btnDayReport_Click);
-            base.AutoScaleDimensions = new SizeF(6f, 13f);
-            base.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.Gainsboro;
-            base.ClientSize = new Size(0x144, 0xaf);
-            base.Controls.Add(this.btnDayReport);
-            base.Controls.Add(this.btnReports);
-            base.Controls.Add(this.btnExit);
-            base.Controls.Add(this.btnBirthdays);
-            base.Controls.Add(this.btnClients);
-            base.Controls.Add(this.btnBalance);
+            this.ClientSize = new Size(324, 175);
+            this.Controls.Add(this.btnDayReport);
+            this.Controls.Add(this.btnReports);
+            this.Controls.Add(this.btnExit);
+            this.Controls.Add(this.btnBirthdays);
+            this.Controls.Add(this.btnClients);
+            this.Controls.Add(this.btnBalance);
             this.ForeColor = Color.Black;
-            base.FormBorderStyle = FormBorderStyle.FixedDialog;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.Name = "frmAnalyses";
-            base.ShowInTaskbar = false;
-            base.StartPosition = FormStartPosition.CenterScreen;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmAnalyses";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Анализи и справки";
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
     }
 }

@@ -36,7 +36,6 @@ namespace Welsabex
 
         private void InitializeComponent()
         {
-            System.ComponentModel.
             ComponentResourceManager resources = new ComponentResourceManager(typeof(frmBalance));
             this.chart = new Charting.Chart();
             this.panel = new Panel();
@@ -46,7 +45,7 @@ namespace Welsabex
             this.panel.SuspendLayout();
             ((ISupportInitialize)this.pbOK).BeginInit();
             ((ISupportInitialize)this.pbSave).BeginInit();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.chart.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right;
             this.chart.BackColor = Color.WhiteSmoke;
             this.chart.BorderStyle = BorderStyle.FixedSingle;
@@ -57,7 +56,7 @@ namespace Welsabex
             this.chart.Location = new Point(8, 8);
             this.chart.Margin = new Padding(3, 4, 3, 4);
             this.chart.Name = "chart";
-            this.chart.Size = new Size(0x269, 0x17c);
+            this.chart.Size = new Size(617, 380);
             this.chart.TabIndex = 0;
             this.chart.XAxisName = "ден";
             this.chart.XAxisStart = 1;
@@ -66,18 +65,18 @@ namespace Welsabex
             this.panel.Anchor = AnchorStyles.Bottom;
             this.panel.Controls.Add(this.pbOK);
             this.panel.Controls.Add(this.pbSave);
-            this.panel.Location = new Point(0xde, 0x187);
+            this.panel.Location = new Point(222, 391);
             this.panel.Name = "panel";
-            this.panel.Size = new Size(0xbc, 0x20);
-            this.panel.TabIndex = 0x17;
+            this.panel.Size = new Size(188, 32);
+            this.panel.TabIndex = 23;
             this.pbOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.pbOK.Cursor = Cursors.Hand;
-            this.pbOK.Image = (System.Drawing.Image) Properties.Resources.OK1;
+            this.pbOK.Image = Properties.Resources.OK1;
             this.pbOK.Location = new Point(14, 3);
             this.pbOK.Name = "pbOK";
-            this.pbOK.Size = new Size(0x41, 0x1b);
+            this.pbOK.Size = new Size(65, 27);
             this.pbOK.SizeMode = PictureBoxSizeMode.AutoSize;
-            this.pbOK.TabIndex = 0x17;
+            this.pbOK.TabIndex = 23;
             this.pbOK.TabStop = false;
             this.pbOK.MouseLeave += new EventHandler(this.Button_MouseLeave);
             this.pbOK.Click += new EventHandler(this.Button_Click);
@@ -86,12 +85,12 @@ namespace Welsabex
             this.pbOK.MouseEnter += new EventHandler(this.Button_MouseEnter);
             this.pbSave.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.pbSave.Cursor = Cursors.Hand;
-            this.pbSave.Image = (System.Drawing.Image) Properties.Resources.Save1;
-            this.pbSave.Location = new Point(0x59, 3);
+            this.pbSave.Image = Properties.Resources.Save1;
+            this.pbSave.Location = new Point(89, 3);
             this.pbSave.Name = "pbSave";
-            this.pbSave.Size = new Size(0x56, 0x1a);
+            this.pbSave.Size = new Size(86, 26);
             this.pbSave.SizeMode = PictureBoxSizeMode.AutoSize;
-            this.pbSave.TabIndex = 0x18;
+            this.pbSave.TabIndex = 24;
             this.pbSave.TabStop = false;
             this.pbSave.MouseLeave += new EventHandler(this.Button_MouseLeave);
             this.pbSave.Click += new EventHandler(this.Button_Click);
@@ -100,23 +99,23 @@ namespace Welsabex
             this.pbSave.MouseEnter += new EventHandler(this.Button_MouseEnter);
             this.dlgSave.Filter = "BMP файл (*.bmp)|*.bmp|GIF файл (*.gif)|*.gif|JPEG файл (*.jpg)|*.jpg|PNG файл (*.png)|*.png|TIFF файл (*.tiff)|*.tiff|Метафайл (*.wmf)|*.wmf|Подобрен метафайл (*.emf)|*.emf";
             this.dlgSave.Title = "Запиши като";
-            base.AutoScaleDimensions = new SizeF(6f, 13f);
-            base.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.Gainsboro;
-            base.ClientSize = new Size(0x278, 0x1ab);
-            base.Controls.Add(this.panel);
-            base.Controls.Add(this.chart);
+            this.ClientSize = new Size(632, 427);
+            this.Controls.Add(this.panel);
+            this.Controls.Add(this.chart);
             this.ForeColor = Color.Black;
-            base.Icon = ((System.Drawing.Icon) resources.GetObject("$this.Icon"));
-            base.Name = "frmBalance";
-            base.ShowInTaskbar = false;
-            base.StartPosition = FormStartPosition.CenterScreen;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "frmBalance";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Баланс";
             this.panel.ResumeLayout(false);
             this.panel.PerformLayout();
             ((ISupportInitialize)this.pbOK).EndInit();
             ((ISupportInitialize)this.pbSave).EndInit();
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
 
         public frmBalance(List<DateTime> months)
@@ -203,15 +202,15 @@ namespace Welsabex
             DateTime to = from.AddMonths(1);
 
             string filter = "Дата >= '" + from.ToShortDateString() + "' AND Дата < '" + to.ToShortDateString() + "'";
-            DataView dv1 = new DataView(globals.data.Tables["Продажби"], filter, "Дата", DataViewRowState.CurrentRows);
-            DataView dv2 = new DataView(globals.data.Tables["Доставки"], filter, "Дата", DataViewRowState.CurrentRows);
+            DataView salesView = new DataView(globals.data.Tables["Продажби"], filter, "Дата", DataViewRowState.CurrentRows);
+            DataView deliveriesView = new DataView(globals.data.Tables["Доставки"], filter, "Дата", DataViewRowState.CurrentRows);
 
-            DataTable dt1 = dv1.ToTable();
-            DataTable dt2 = dv2.ToTable();
+            DataTable sales = salesView.ToTable();
+            DataTable deliveries = deliveriesView.ToTable();
 
             double[] bal = new double[DateTime.DaysInMonth(from.Year, from.Month)];
 
-            foreach (DataRow dr in dt1.Rows)
+            foreach (DataRow dr in sales.Rows)
             {
                 DateTime dt = Convert.ToDateTime(dr["Дата"]);
                 int dayPos = dt.Day - 1;
@@ -220,7 +219,7 @@ namespace Welsabex
                 bal[dayPos] += Convert.ToSingle(dr["Кол"]) * Convert.ToSingle(dr["Цена"]);
             }
 
-            foreach (DataRow dr in dt2.Rows)
+            foreach (DataRow dr in deliveries.Rows)
             {
                 DateTime dt = Convert.ToDateTime(dr["Дата"]);
                 int dayPos = dt.Day - 1;

@@ -28,8 +28,7 @@ namespace Welsabex
 			// Column 0 of the client row is the client number. It is appended to the designer's
 			// label text.
 			this.lblClientNo.Text += client[0].ToString();
-			Label label = this.lblClientName;
-			label.Text = label.Text + client["Име"].ToString() + " " + client["Фамилия"].ToString();
+			this.lblClientName.Text += client["Име"].ToString() + " " + client["Фамилия"].ToString();
 			this.cbAbonament.DataSource = globals.data.Tables["Абонамент"];
 			this.cbAbonament.DisplayMember = "Название";
 			// With an empty subscription table nothing is selected, and OK then does nothing.
@@ -75,35 +74,35 @@ namespace Welsabex
 				{
 					// The plan row is looked up by SelectedIndex, so the combo's order must match
 					// the table's Rows order.
-					DataRow dataRow = globals.data.Tables["Абонамент"].Rows[this.cbAbonament.SelectedIndex];
-					DataRowCollection rows = globals.data.Tables["Абонаменти"].Rows;
+					DataRow plan = globals.data.Tables["Абонамент"].Rows[this.cbAbonament.SelectedIndex];
+					DataRowCollection subscriptions = globals.data.Tables["Абонаменти"].Rows;
 					// Slot 0 is left null. The other slots follow the column order of the table.
-					object[] array = new object[6];
-					array[1] = this.cbAbonament.Text;
-					array[2] = System.Convert.ToInt32(this.client[0]);
-					array[3] = System.DateTime.Now;
+					object[] subscription = new object[6];
+					subscription[1] = this.cbAbonament.Text;
+					subscription[2] = Convert.ToInt32(this.client[0]);
+					subscription[3] = DateTime.Now;
 					// The expiry date is today plus the plan's length in days, at midnight. A
 					// length of 30 gives 30 days after today.
-					array[4] = System.DateTime.Today.AddDays((double)System.Convert.ToInt32(dataRow["Прод (дни)"])).Date;
-					array[5] = dataRow["Посещения"];
-					rows.Add(array);
-					DataRowCollection rows2 = globals.data.Tables["Продажби"].Rows;
-					object[] array2 = new object[5];
-					array2[1] = this.cbAbonament.Text;
+					subscription[4] = DateTime.Today.AddDays(Convert.ToInt32(plan["Прод (дни)"])).Date;
+					subscription[5] = plan["Посещения"];
+					subscriptions.Add(subscription);
+					DataRowCollection sales = globals.data.Tables["Продажби"].Rows;
+					object[] sale = new object[5];
+					sale[1] = this.cbAbonament.Text;
 					// A sale of one unit at the plan's price.
-					array2[2] = 1;
-					array2[3] = dataRow["Цена"];
-					array2[4] = System.DateTime.Now;
-					rows2.Add(array2);
+					sale[2] = 1;
+					sale[3] = plan["Цена"];
+					sale[4] = DateTime.Now;
+					sales.Add(sale);
 					DataBase.SaveDataTable(globals.data.Tables["Абонаменти"]);
 					DataBase.SaveDataTable(globals.data.Tables["Продажби"]);
-					base.DialogResult = DialogResult.OK;
+					this.DialogResult = DialogResult.OK;
 					return;
 				}
 			}
 			else
 			{
-				base.DialogResult = DialogResult.Cancel;
+				this.DialogResult = DialogResult.Cancel;
 			}
 		}
 
@@ -128,7 +127,7 @@ namespace Welsabex
 			this.groupBox1.SuspendLayout();
 			((ISupportInitialize)this.pbOK).BeginInit();
 			((ISupportInitialize)this.pbCancel).BeginInit();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.groupBox1.Controls.Add(this.cbAbonament);
 			this.groupBox1.Controls.Add(this.label3);
 			this.groupBox1.Controls.Add(this.lblClientName);
@@ -195,28 +194,28 @@ namespace Welsabex
 			this.pbCancel.MouseDown += new MouseEventHandler(Button_MouseDown);
 			this.pbCancel.MouseUp += new MouseEventHandler(Button_MouseUp);
 			this.pbCancel.MouseEnter += new EventHandler(Button_MouseEnter);
-			base.AutoScaleDimensions = new SizeF(7f, 15f);
-			base.AutoScaleMode = AutoScaleMode.Font;
+			this.AutoScaleDimensions = new SizeF(7f, 15f);
+			this.AutoScaleMode = AutoScaleMode.Font;
 			this.BackColor = Color.Gainsboro;
-			base.ClientSize = new Size(286, 156);
-			base.Controls.Add(this.pbCancel);
-			base.Controls.Add(this.pbOK);
-			base.Controls.Add(this.groupBox1);
+			this.ClientSize = new Size(286, 156);
+			this.Controls.Add(this.pbCancel);
+			this.Controls.Add(this.pbOK);
+			this.Controls.Add(this.groupBox1);
 			this.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 204);
 			this.ForeColor = Color.Black;
-			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.MaximizeBox = false;
-			base.MinimizeBox = false;
-			base.Name = "frmBuyAbonament";
-			base.ShowInTaskbar = false;
-			base.StartPosition = FormStartPosition.CenterScreen;
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "frmBuyAbonament";
+			this.ShowInTaskbar = false;
+			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "Нов абонамент";
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();
 			((ISupportInitialize)this.pbOK).EndInit();
 			((ISupportInitialize)this.pbCancel).EndInit();
-			base.ResumeLayout(false);
-			base.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 	}
 }

@@ -39,9 +39,9 @@ namespace Welsabex
             this.dgData.AutoGenerateColumns = true;
             this.dgData.DataSource = table;
 
-            foreach (Receipt rrr in globals.book.receipts)
+            foreach (Receipt receipt in globals.book.receipts)
             {
-                this.cbReceipts.Items.Add(rrr.Name);
+                this.cbReceipts.Items.Add(receipt.Name);
             }
 
             if (this.cbReceipts.Items.Count > 0)
@@ -125,7 +125,7 @@ namespace Welsabex
                     col.DefaultCellStyle.Format = "C2";
                 }
 
-                if (col.ValueType == Type.GetType("System.String"))
+                if (col.ValueType == typeof(string))
                 {
                     col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                 }
@@ -230,8 +230,7 @@ namespace Welsabex
             double total = 0;
             foreach (DataRow dr in table.Rows)
             {
-                var value = Convert.ToDouble(dr["Общо"].ToString());
-                total += value;
+                total += Convert.ToDouble(dr["Общо"].ToString());
             }
 
             // 6 keeps the "Общо: " prefix.
@@ -312,7 +311,7 @@ namespace Welsabex
             ((System.ComponentModel.ISupportInitialize)(this.dgData)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbCancel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbOK)).BeginInit();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.groupBox1.Controls.Add(this.btnAdd);
             this.groupBox1.Controls.Add(this.dgInfo);
             this.groupBox1.Controls.Add(this.txtQuantity);
@@ -496,34 +495,34 @@ namespace Welsabex
             this.lblTotal.TabIndex = 35;
             this.lblTotal.Text = "Общо: 0";
             this.lblTotal.TextAlign = ContentAlignment.MiddleRight;
-            base.AutoScaleDimensions = new SizeF(7f, 15f);
-            base.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleDimensions = new SizeF(7f, 15f);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.Gainsboro;
-            base.ClientSize = new Size(413, 412);
-            base.Controls.Add(this.lblTotal);
-            base.Controls.Add(this.lblCount);
-            base.Controls.Add(this.pbCancel);
-            base.Controls.Add(this.pbOK);
-            base.Controls.Add(this.dgData);
-            base.Controls.Add(this.groupBox1);
+            this.ClientSize = new Size(413, 412);
+            this.Controls.Add(this.lblTotal);
+            this.Controls.Add(this.lblCount);
+            this.Controls.Add(this.pbCancel);
+            this.Controls.Add(this.pbOK);
+            this.Controls.Add(this.dgData);
+            this.Controls.Add(this.groupBox1);
             this.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 204);
             this.ForeColor = Color.Black;
-            base.FormBorderStyle = FormBorderStyle.FixedDialog;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.Name = "frmBuyReceipt";
-            base.ShowInTaskbar = false;
-            base.StartPosition = FormStartPosition.CenterScreen;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmBuyReceipt";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Рецепти - продажба";
-            base.FormClosing += new FormClosingEventHandler(this.frmBuyReceipt_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.frmBuyReceipt_FormClosing);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgInfo)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgData)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbCancel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbOK)).EndInit();
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

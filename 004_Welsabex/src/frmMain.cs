@@ -64,7 +64,7 @@ namespace Welsabex
 
         private void btnExit_Click(object sender, EventArgs e)
         {
-            base.Close();
+            this.Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -84,13 +84,13 @@ namespace Welsabex
             this.btnAnalyses = new Button();
             this.btnRegistration = new Button();
             this.btnExit = new Button();
-            base.SuspendLayout();
+            this.SuspendLayout();
             // 
             // btnDatabase
             // 
             this.btnDatabase.Location = new Point(10, 11);
             this.btnDatabase.Name = "btnDatabase";
-            this.btnDatabase.Size = new Size(146, 0x30);
+            this.btnDatabase.Size = new Size(146, 48);
             this.btnDatabase.TabIndex = 0;
             this.btnDatabase.Text = "База данни";
             this.btnDatabase.UseVisualStyleBackColor = true;
@@ -100,7 +100,7 @@ namespace Welsabex
             // 
             this.btnAbonament.Location = new Point(169, 11);
             this.btnAbonament.Name = "btnAbonament";
-            this.btnAbonament.Size = new Size(146, 0x30);
+            this.btnAbonament.Size = new Size(146, 48);
             this.btnAbonament.TabIndex = 1;
             this.btnAbonament.Text = "Нов абонамент";
             this.btnAbonament.UseVisualStyleBackColor = true;
@@ -108,9 +108,9 @@ namespace Welsabex
             // 
             // btnReceipts
             // 
-            this.btnReceipts.Location = new Point(10, 0x41);
+            this.btnReceipts.Location = new Point(10, 65);
             this.btnReceipts.Name = "btnReceipts";
-            this.btnReceipts.Size = new Size(146, 0x30);
+            this.btnReceipts.Size = new Size(146, 48);
             this.btnReceipts.TabIndex = 2;
             this.btnReceipts.Text = "Рецепти";
             this.btnReceipts.UseVisualStyleBackColor = true;
@@ -118,9 +118,9 @@ namespace Welsabex
             // 
             // btnAnalyses
             // 
-            this.btnAnalyses.Location = new Point(169, 0x41);
+            this.btnAnalyses.Location = new Point(169, 65);
             this.btnAnalyses.Name = "btnAnalyses";
-            this.btnAnalyses.Size = new Size(146, 0x30);
+            this.btnAnalyses.Size = new Size(146, 48);
             this.btnAnalyses.TabIndex = 3;
             this.btnAnalyses.Text = "Анализи и справки";
             this.btnAnalyses.UseVisualStyleBackColor = true;
@@ -130,7 +130,7 @@ namespace Welsabex
             // 
             this.btnRegistration.Location = new Point(12, 119);
             this.btnRegistration.Name = "btnRegistration";
-            this.btnRegistration.Size = new Size(146, 0x30);
+            this.btnRegistration.Size = new Size(146, 48);
             this.btnRegistration.TabIndex = 4;
             this.btnRegistration.Text = "Регистрация";
             this.btnRegistration.UseVisualStyleBackColor = true;
@@ -140,7 +140,7 @@ namespace Welsabex
             // 
             this.btnExit.Location = new Point(169, 119);
             this.btnExit.Name = "btnExit";
-            this.btnExit.Size = new Size(146, 0x30);
+            this.btnExit.Size = new Size(146, 48);
             this.btnExit.TabIndex = 5;
             this.btnExit.Text = "Изход";
             this.btnExit.UseVisualStyleBackColor = true;
@@ -148,23 +148,23 @@ namespace Welsabex
             // 
             // frmMain
             // 
-            base.AutoScaleDimensions = new SizeF(6f, 13f);
-            base.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.Gainsboro;
-            base.ClientSize = new Size(0x144, 0xaf);
-            base.Controls.Add(this.btnExit);
-            base.Controls.Add(this.btnRegistration);
-            base.Controls.Add(this.btnAnalyses);
-            base.Controls.Add(this.btnReceipts);
-            base.Controls.Add(this.btnAbonament);
-            base.Controls.Add(this.btnDatabase);
+            this.ClientSize = new Size(324, 175);
+            this.Controls.Add(this.btnExit);
+            this.Controls.Add(this.btnRegistration);
+            this.Controls.Add(this.btnAnalyses);
+            this.Controls.Add(this.btnReceipts);
+            this.Controls.Add(this.btnAbonament);
+            this.Controls.Add(this.btnDatabase);
             this.ForeColor = Color.Black;
-            base.FormBorderStyle = FormBorderStyle.FixedDialog;
-            base.MaximizeBox = false;
-            base.Name = "frmMain";
-            base.StartPosition = FormStartPosition.CenterScreen;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.Name = "frmMain";
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Welsabex";
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
     }
 }
