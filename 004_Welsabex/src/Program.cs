@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
-using Microsoft.Win32;
-using System.Data.OleDb;
-using System.Data.SqlClient;
 using Dialogs;
 using System.Globalization;
 using Printing;
@@ -281,7 +278,7 @@ namespace Welsabex
                 if (columnName.Contains("цена") || columnName.Contains("цени") || columnName.Contains("баланс") || columnName.Contains("сума"))
                     c.DefaultCellStyle.Format = "C2";
                 // Text columns are aligned left, while the default style aligns right.
-                if (c.ValueType == Type.GetType("System.String"))
+                if (c.ValueType == typeof(string))
                     c.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
             }

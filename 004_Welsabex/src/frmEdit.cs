@@ -151,7 +151,7 @@ namespace Welsabex
             int i = table.Columns.Count, height = 0;
 
             if (SaveOnExit)
-                height = (int)(chkNew.Height);
+                height = chkNew.Height;
 
             //Динамично създаване на полетата 
             lbl = new Label[i];
@@ -203,7 +203,7 @@ namespace Welsabex
                 //Ако типа данни е Boolean, формира се CheckBox
                 //Ако типа данни е DateTime, формира се DateTimePicker
 
-                if (table.Columns[j].DataType == Type.GetType("System.Boolean"))
+                if (table.Columns[j].DataType == typeof(bool))
                 {                    
                     CheckBox ctrlCheck = new CheckBox();
                     ctrlCheck.Location = p;
@@ -213,7 +213,7 @@ namespace Welsabex
                     ctrlCheck.Tag = j; //Запазва се индекса на колоната за коригиране
                     this.Controls.Add(ctrlCheck);
                 }
-                else if (table.Columns[j].DataType == Type.GetType("System.DateTime"))
+                else if (table.Columns[j].DataType == typeof(DateTime))
                 {
                     DateTimePicker ctrlDate = new DateTimePicker();
                     ctrlDate.Location = p;
@@ -254,7 +254,7 @@ namespace Welsabex
             // empty box.
             if (row != null)
                 //ако е Single
-                if (table.Columns[i].DataType == Type.GetType("System.Single"))
+                if (table.Columns[i].DataType == typeof(float))
                 {
                     try
                     {
@@ -427,7 +427,7 @@ namespace Welsabex
                             {
                                 // The text is normalised to the expected decimal separator before
                                 // the DataRow converts it to a number.
-                                newRow[i] = (c.Text).Replace(globals.FalseDecPoint, globals.DecPoint);
+                                newRow[i] = c.Text.Replace(globals.FalseDecPoint, globals.DecPoint);
 
                             }                            
                             else newRow[i] = c.Text;

@@ -63,7 +63,7 @@ namespace Welsabex
 		{
 			// No automatic editing while the search window is open, so its navigation does not
 			// start edits, nor in a date column, so that a double-click reaches the grid.
-			if (!frmSearch.active && !dgData.ReadOnly && dgData.Columns[e.ColumnIndex].ValueType != Type.GetType("System.DateTime"))
+			if (!frmSearch.active && !dgData.ReadOnly && dgData.Columns[e.ColumnIndex].ValueType != typeof(DateTime))
 			{
 				dgData.BeginEdit(true);
 			}
@@ -295,7 +295,7 @@ namespace Welsabex
 					col.DefaultCellStyle.Format = "C2";
 				}
 				// Текстовото се "притиска" до левия край.
-				if (col.ValueType == Type.GetType("System.String")) 
+				if (col.ValueType == typeof(string)) 
 				{
 					col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft; 
 				}
@@ -366,7 +366,7 @@ namespace Welsabex
 		private  void dgData_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
 			// Само това е валидно.
-			if (e.RowIndex != -1 &&  dgData.Columns[e.ColumnIndex].ValueType == Type.GetType("System.DateTime"))
+			if (e.RowIndex != -1 &&  dgData.Columns[e.ColumnIndex].ValueType == typeof(DateTime))
 			{
 				frmCalendar calendar = new frmCalendar();
 				if (calendar.ShowDialog() == DialogResult.OK)
@@ -408,7 +408,7 @@ namespace Welsabex
 						DataTable table = globals.data.Tables["Галерия"];
 						view = (DataRowView)e.Row.DataBoundItem;
 						// Оттук се проверяват всички връзки.
-						DataRow[] relations = (view.Row).GetChildRows("FK_Галерия_Клиенти");
+						DataRow[] relations = view.Row.GetChildRows("FK_Галерия_Клиенти");
 						if (relations == null)
 						{
 							return;

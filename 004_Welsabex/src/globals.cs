@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Dialogs;
-using System.Runtime.ConstrainedExecution;
 using System;
 using System.Globalization;
 using System.IO;

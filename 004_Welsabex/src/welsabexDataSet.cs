@@ -18,13 +18,13 @@ public partial class welsabexDataSet : global::System.Data.DataSet {
         
         private global::System.Data.DataColumn columnСвободна;
         
-        private КартиRowChangeEventHandler bh;
+        private КартиRowChangeEventHandler КартиRowChangingHandler;
         
-        private КартиRowChangeEventHandler bi;
+        private КартиRowChangeEventHandler КартиRowChangedHandler;
         
-        private КартиRowChangeEventHandler bj;
+        private КартиRowChangeEventHandler КартиRowDeletingHandler;
         
-        private КартиRowChangeEventHandler bk;
+        private КартиRowChangeEventHandler КартиRowDeletedHandler;
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public КартиDataTable() {
@@ -44,39 +44,40 @@ public partial class welsabexDataSet : global::System.Data.DataSet {
         public event КартиRowChangeEventHandler КартиRowChanging {
             add {
                 // КартиRowChanging, КартиRowChanged, КартиRowDeleting and КартиRowDeleted each
-                // store handlers in their own field: bh, bi, bj and bk. Each is raised only by the
-                // matching On... override below, so each field must stay paired with its override.
-                this.bh += value;
+                // store handlers in their own field, named after the event. Each is raised only by
+                // the matching On... override below, so each field must stay paired with its
+                // override.
+                this.КартиRowChangingHandler += value;
             }
             remove {
-                this.bh -= value;
+                this.КартиRowChangingHandler -= value;
             }
         }
 				
 				public event КартиRowChangeEventHandler КартиRowChanged {
             add {
-                this.bi += value;
+                this.КартиRowChangedHandler += value;
             }
             remove {
-                this.bi -= value;
+                this.КартиRowChangedHandler -= value;
             }
         }
 				
 				public event КартиRowChangeEventHandler КартиRowDeleting {
             add {
-                this.bj += value;
+                this.КартиRowDeletingHandler += value;
             }
             remove {
-                this.bj -= value;
+                this.КартиRowDeletingHandler -= value;
             }
         }
 				
 				public event КартиRowChangeEventHandler КартиRowDeleted {
             add {
-                this.bk += value;
+                this.КартиRowDeletedHandler += value;
             }
             remove {
-                this.bk -= value;
+                this.КартиRowDeletedHandler -= value;
             }
         }
         
@@ -226,8 +227,8 @@ public partial class welsabexDataSet : global::System.Data.DataSet {
             // The base DataTable event fires first, and the typed event follows with the same row
             // and action. With no typed subscribers, only the base event is raised.
             base.OnRowChanged(e);
-            if ((this.bi != null)) {
-                this.bi(this, new КартиRowChangeEvent(((КартиRow)(e.Row)), e.Action));
+            if ((this.КартиRowChangedHandler != null)) {
+                this.КартиRowChangedHandler(this, new КартиRowChangeEvent(((КартиRow)(e.Row)), e.Action));
             }
         }
         
@@ -236,16 +237,16 @@ public partial class welsabexDataSet : global::System.Data.DataSet {
             // This runs before the change is applied, so a typed handler that throws here stops
             // the change.
             base.OnRowChanging(e);
-            if ((this.bh != null)) {
-                this.bh(this, new КартиRowChangeEvent(((КартиRow)(e.Row)), e.Action));
+            if ((this.КартиRowChangingHandler != null)) {
+                this.КартиRowChangingHandler(this, new КартиRowChangeEvent(((КартиRow)(e.Row)), e.Action));
             }
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
             base.OnRowDeleted(e);
-            if ((this.bk != null)) {
-                this.bk(this, new КартиRowChangeEvent(((КартиRow)(e.Row)), e.Action));
+            if ((this.КартиRowDeletedHandler != null)) {
+                this.КартиRowDeletedHandler(this, new КартиRowChangeEvent(((КартиRow)(e.Row)), e.Action));
             }
         }
         
@@ -254,8 +255,8 @@ public partial class welsabexDataSet : global::System.Data.DataSet {
             // Deleting fires while the row can still be read. By the time Deleted fires, the row's
             // current values are no longer reachable.
             base.OnRowDeleting(e);
-            if ((this.bj != null)) {
-                this.bj(this, new КартиRowChangeEvent(((КартиRow)(e.Row)), e.Action));
+            if ((this.КартиRowDeletingHandler != null)) {
+                this.КартиRowDeletingHandler(this, new КартиRowChangeEvent(((КартиRow)(e.Row)), e.Action));
             }
         }
         
