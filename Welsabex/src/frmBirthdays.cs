@@ -168,8 +168,7 @@ namespace Welsabex
                         occurence = occurence.AddYears(1);
                     }
 
-                    TimeSpan span = occurence - now;
-                    days = span.Days;
+                    days = (occurence - now).Days;
                     if ((days >= 0) && (days <= 30))
                     {
                         dgData.Rows.Add(new object[]{employee["Име"] + " " + employee["Фамилия"], "служител", birthday.ToShortDateString(), days});
